@@ -1,0 +1,8 @@
+namespace GalleVik
+{
+	public enum PlayerFacing
+	{
+		Front,
+		Back
+	}
+}

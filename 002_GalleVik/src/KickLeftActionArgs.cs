@@ -1,0 +1,13 @@
+namespace GalleVik
+{
+    /// <summary>
+    /// Action argument that requests a left kick; only the action field is set.
+    /// </summary>
+    class KickLeftActionArgs : ActionArgs
+    {
+        public KickLeftActionArgs()
+        {
+            action=PlayerAction.KickLeft;
+        }
+    }
+}

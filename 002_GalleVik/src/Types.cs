@@ -1,0 +1,12 @@
+namespace GalleVik
+{
+    /// <summary>
+    /// Empty and holds no members.
+    /// </summary>
+    class Types
+    {
+        public Types() 
+        {   
+        }
+    }
+}
