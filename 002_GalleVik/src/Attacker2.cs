@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TinMan;
-using GalleVik.WorldObjects;
 
 namespace GalleVik
 {
@@ -13,6 +12,7 @@ namespace GalleVik
 
         private bool avoidingObstacle;
         private Vector3 avoidingFrom;
+        private int stabilityCounterBall;
 
         public Attacker2(int unum) : base(unum)
         {
@@ -966,12 +966,12 @@ namespace GalleVik
             {
                 foreach (LandmarkPosition lmark in lmarkPolar)
                 {
-                    if (lmark.Landmark == Landmark.RightGoalpostTopRight)
+                    if (lmark.Landmark == Landmark.GoalRightTop)
                     {
                         goaldistanceRight = lmark.PolarPosition.Distance;
                         goaldistanceBackRight = lmark.PolarPosition.Theta.Degrees + HJ1Degrees;
                     }
-                    if (lmark.Landmark == Landmark.RightGoalpostBottomRight)
+                    if (lmark.Landmark == Landmark.GoalRightBottom)
                     {
                         distanceRight = lmark.PolarPosition.Distance;
                         distanceBackRight = lmark.PolarPosition.Theta.Degrees + HJ1Degrees;

@@ -51,7 +51,7 @@ namespace GalleVik
                     double distanceToBall = Utility.getEuclideanDistance(localizer.Position, ballpos.Value);
                     bool BallForKickOff = false;
                     // True only when the kick-off belongs to this player's own side.
-                    if ((player.perceptorState.PlayMode == PlayMode.KickOff_Left && player.TeamSide == FieldSide.LEFT) || (player.perceptorState.PlayMode == PlayMode.KickOff_Right && player.TeamSide == FieldSide.RIGHT))
+                    if ((player.perceptorState.PlayMode == PlayMode.KickOffLeft && player.TeamSide == FieldSide.Left) || (player.perceptorState.PlayMode == PlayMode.KickOffRight && player.TeamSide == FieldSide.Right))
                     {
                         BallForKickOff = true;
                     }
@@ -370,7 +370,7 @@ namespace GalleVik
                             }
                             // After the opponent scores, the midfields return to fixed spots 2.2 m
                             // in front of ownDX, mirrored in Y, and wait there facing the ball.
-                            if ((player.TeamSide == FieldSide.LEFT && player.perceptorState.PlayMode == PlayMode.Goal_Right) || (player.TeamSide == FieldSide.RIGHT && player.perceptorState.PlayMode == PlayMode.Goal_Left))
+                            if ((player.TeamSide == FieldSide.Left && player.perceptorState.PlayMode == PlayMode.GoalRight) || (player.TeamSide == FieldSide.Right && player.perceptorState.PlayMode == PlayMode.GoalLeft))
                             {
                                 if (player.Role == PlayerRole.LeftMidfield || player.Role == PlayerRole.RightMidField)
                                 {
@@ -759,13 +759,13 @@ namespace GalleVik
             {
                 foreach (LandmarkPosition pos in lmarkPolar)
                 {
-                    if (pos.Landmark == Landmark.G1R)
+                    if (pos.Landmark == Landmark.GoalRightTop)
                     {
                         Polar p = pos.PolarPosition;
                         dist2Dist = p.Distance;
                         dist2Ang = pos.PolarPosition.Theta.Degrees + HJ1Degrees;
                     }
-                    if (pos.Landmark == Landmark.G2R)
+                    if (pos.Landmark == Landmark.GoalRightBottom)
                     {
                         Polar p = pos.PolarPosition;
                         dist1Dist = p.Distance;

@@ -265,9 +265,9 @@ namespace GalleVik
             {
                 PlayerSeen p = player.teammates[attList[i].playerID];
                 double dist = Utility.getEuclideanDistance((Vector3)player.ballpos, p.pos);
-                if (p.state == (int)PlayerStatus.stand)
+                if (p.state == (int)PlayerState.Failure)
                 {
-                    // A standing player gets +10 if it is too far from the ball, or if it stands
+                    // A player in state Failure (getting up) gets +10 if it is too far from the ball, or if it stands
                     // in the area near its own goal.
                     if (dist > 0.65 || (p.pos.X < -8.7 && Math.Abs(p.pos.Y) < 2))
                         dist += 10;

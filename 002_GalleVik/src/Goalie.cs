@@ -1,6 +1,5 @@
 using System;
 using TinMan;
-using Utilities;
 
 namespace GalleVik
 {
@@ -135,10 +134,10 @@ namespace GalleVik
                 
                 PlayerRole newRole = formation.getAssignedRole(this);
                 // The role from the formation overrides every earlier assignment of
-                // Goalie_Attacking on this tick. Only Goalie_Att enables attacking, and it also
+                // Goalie_Attacking on this tick. Only the Attacker role enables attacking, and it also
                 // cancels the trip home.
                 Goalie_Attacking = false;
-                if (newRole == PlayerRole.Goalie_Att)
+                if (newRole == PlayerRole.Attacker)
                 {
                     Goalie_Attacking = true;
                     ComingHome = false;

@@ -252,7 +252,7 @@ namespace GalleVik
         /// same filter. counter and currentAction are not read here. Any exception is caught and
         /// logged, so a failed step leaves the previous pose in place.
         /// </summary>
-        public void localize(PerceptorState state, int counter, PlayerAction currentAction,FieldSide mySide, double headAngle,bool uVelocity)
+        public void localize(PerceptorState state, int counter, PlayerAction currentAction,FieldSide mySide, double headAngle,bool uVelocity = true)
         {
            // Clears presence flags before the try block, so a throw later in the call cannot leave
            // old flags marked as seen.

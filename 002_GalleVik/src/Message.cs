@@ -51,7 +51,7 @@ namespace GalleVik
         /// </summary>
         public void ParseMessage(string formattedMessage)
         {
-            if (type == MessageType.statusAboutTeammates)
+            if (type == MessageType.teammateInfo)
             {
                 ParseMessageAboutTeammates(formattedMessage);
             }
@@ -403,7 +403,7 @@ namespace GalleVik
             string sequenceOfBits = string.Empty;
 
             // For any other msgType, prefix stays empty and the index below throws.
-            if (msgType == MessageType.statusAboutTeammates)
+            if (msgType == MessageType.teammateInfo)
             {
                 prefix = tmMessagePrefix;
             }

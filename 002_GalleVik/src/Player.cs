@@ -1374,7 +1374,7 @@ namespace GalleVik
                                     ballDot.Position = new Vector3(ballpos.Value.X * -1,
                                         ballpos.Value.Y * -1, 0);
                                 }
-                                if (this.Role == PlayerRole.Goalkeeper)
+                                if (this.Role == PlayerRole.Goalie)
                                 {
                                     ballDot.IsVisible = true;
                                 }
@@ -1423,7 +1423,7 @@ namespace GalleVik
                             this.ExtraDot.Position = roleTarget;
                             this.lines[0].End1 = localizer.Position;
                             this.lines[0].End2 = roleTarget;
-                            if (this.Role == PlayerRole.Goalkeeper)
+                            if (this.Role == PlayerRole.Goalie)
                             {
                                 this.ExtraDot.IsVisible = false;
 
@@ -2191,7 +2191,7 @@ namespace GalleVik
         /// Builds the typed arguments for an action from string parameters and runs it. The string
         /// order is defined by each argument type.
         /// </summary>
-        public ActionStatus ExecuteAction(PlayerAction action, Vector3? point, FallDirection? fallOn, bool switchWalk, params string[] actionParameters)
+        public ActionStatus ExecuteAction(PlayerAction action, Vector3? point = null, FallDirection? fallOn = null, bool switchWalk = false, params string[] actionParameters)
         {
             ActionArgs actionParams = null;
             switch (action)

@@ -43,8 +43,6 @@ namespace GalleVik
                     host = args[1];
                 }
 
-                unum = 9;
-
                 // Create a new agent host
                 AgentHost agentHost = new AgentHost();
                 agentHost.HostName = host;

@@ -263,11 +263,11 @@ namespace GalleVik
                     PlayerSeen ps = player.teammates[j];
                     distanceFromBall[j] = Utility.getEuclideanDistance(ps.pos, p1);
                     angleToBall[j] = player.worldModel.getRadianstoMove(ps.pos, p1, ps.orientation);
-                    if (ps.state == InPlayMode.KickOff)
-                    //if it has just kicked off and not gone too far, it is plausible that its the attacker
+                    if (ps.state == (int)PlayerState.Failure)
+                    //a player in state Failure (getting up) that is not right at the ball is pushed back
                     {
 
-                        // After kick-off, a player more than 0.5 from the ball, or still inside
+                        // Such a player, more than 0.5 from the ball, or still inside
                         // the own area near the centre line Y, is pushed back by 5.
                         if (distanceFromBall[j] > 0.5 || (ps.pos.X<WorldModel.ownDX && Math.Abs(ps.pos.Y)<2))
                         {
@@ -409,10 +409,10 @@ namespace GalleVik
                 distanceFromBall[j] = Utility.getEuclideanDistance(ps.pos, p1);
                 angleToBall[j] = player.worldModel.getRadianstoMove(ps.pos, p1, ps.orientation);
 
-                //If the player is in the Kick-off state, it is likely that the player is going to take the kick
-                if (ps.state == InPlayMode.KickOff)
+                //A player in state Failure (getting up) is unlikely to take the kick
+                if (ps.state == (int)PlayerState.Failure)
                 {
-                    // A player in kick-off state is given a state cost of 5, added to its total
+                    // A player in state Failure is given a state cost of 5, added to its total
                     // cost.
                     stateCost[j] = 5;
                 }

@@ -27,6 +27,7 @@ namespace GalleVik
         public static double fieldYmin = -10;
         public static double myGoalPostLeft = 1.05;
         public static double myGoalPostRight = -1.05;
+        public static double goalPostRadius = 0.05;
         public static double ownDX = -13.2;
         public static double ownDY = 2;
         public static double OppDX = 13.2;
@@ -1059,7 +1060,7 @@ namespace GalleVik
                 // fails the test.
                 if (dif < -Math.PI) { dif = 2 * Math.PI + dif; }
 
-                if (player.Role == Role.MIDFIELDER)
+                if (player.Role == PlayerRole.Attacker)
                 {
                     if (balldist > 3 & Math.Abs(dif) <= 20 * Math.PI / 180)
                     { return true; }
