@@ -162,7 +162,7 @@ namespace GalleVik
 
             // For a left turn the legs swap slots; in both branches slots 7 and 11 are negated
             // afterwards, so they always refer to whichever leg sits in 6-11.
-            if (turnDirection == WalkDirection.None || turnDirection == WalkDirection.Right)
+            if (turnDirection == WalkDirection.Straight || turnDirection == WalkDirection.Right)
             {
                 JointAngles[7] = -JointAngles[7];
                 JointAngles[11] = -JointAngles[11];
