@@ -90,7 +90,7 @@ namespace TinMan
         /// </summary>
         public static void MoveToWithGain(Hinge hinge, Angle targetAngle, double gain)
         {
-            hinge.DesiredSpeed = AngularSpeed.FromRadiansPerSecond((targetAngle - hinge.Angle).Radians * gain);
+            hinge.DesiredSpeed = AngularSpeed.FromRadiansPerSecond((targetAngle.Radians - hinge.Angle.Radians) * gain);
         }
     }
 }

@@ -52,15 +52,13 @@ namespace TinMan
 
     public sealed class GyroState
     {
-        public GyroState(string label, double x, double y, double z)
+        public GyroState(double x, double y, double z)
         {
-            Label = label;
             XOrientation = x;
             YOrientation = y;
             ZOrientation = z;
         }
 
-        public string Label { get; private set; }
         public double XOrientation { get; private set; }
         public double YOrientation { get; private set; }
         public double ZOrientation { get; private set; }
@@ -68,29 +66,23 @@ namespace TinMan
 
     public sealed class AccelerometerState
     {
-        public AccelerometerState(string label, Vector3 accelerationVector)
+        public AccelerometerState(Vector3 accelerationVector)
         {
-            Label = label;
             AccelerationVector = accelerationVector;
         }
 
-        public string Label { get; private set; }
         public Vector3 AccelerationVector { get; private set; }
     }
 
-    /// <summary>A foot's force resistance perceptor: the point of contact and the force.</summary>
+    /// <summary>A foot's force resistance perceptor, sent while the foot touches the ground.</summary>
     public sealed class ForceState
     {
-        public ForceState(string label, Vector3 pointOnBody, Vector3 forceVector)
+        public ForceState(string label)
         {
             Label = label;
-            PointOnBody = pointOnBody;
-            ForceVector = forceVector;
         }
 
         public string Label { get; private set; }
-        public Vector3 PointOnBody { get; private set; }
-        public Vector3 ForceVector { get; private set; }
     }
 
     public sealed class LandmarkPosition
@@ -108,26 +100,22 @@ namespace TinMan
     /// <summary>One seen part of a player (head, arms, feet).</summary>
     public sealed class BodyPartPosition
     {
-        public BodyPartPosition(string label, Polar polarPosition)
+        public BodyPartPosition(Polar polarPosition)
         {
-            Label = label;
             PolarPosition = polarPosition;
         }
 
-        public string Label { get; private set; }
         public Polar PolarPosition { get; private set; }
     }
 
     public sealed class PlayerPosition
     {
-        public PlayerPosition(bool isTeamMate, int playerId, IEnumerable<BodyPartPosition> partPositions)
+        public PlayerPosition(int playerId, IEnumerable<BodyPartPosition> partPositions)
         {
-            IsTeamMate = isTeamMate;
             PlayerId = playerId;
             PartPositions = partPositions;
         }
 
-        public bool IsTeamMate { get; private set; }
         public int PlayerId { get; private set; }
         public IEnumerable<BodyPartPosition> PartPositions { get; private set; }
     }
@@ -145,19 +133,16 @@ namespace TinMan
         public Polar End2 { get; private set; }
     }
 
-    /// <summary>A say message heard; Direction is null for the agent's own message.</summary>
+    /// <summary>A say message heard, the agent's own or another's.</summary>
     public sealed class HeardMessage
     {
-        public HeardMessage(TimeSpan time, Angle? direction, string text)
+        public HeardMessage(bool isFromSelf, string text)
         {
-            HeardAtTime = time;
-            Direction = direction;
+            IsFromSelf = isFromSelf;
             Text = text;
         }
 
-        public TimeSpan HeardAtTime { get; private set; }
-        public Angle? Direction { get; private set; }
-        public bool IsFromSelf { get { return !Direction.HasValue; } }
+        public bool IsFromSelf { get; private set; }
         public string Text { get; private set; }
     }
 
@@ -168,7 +153,6 @@ namespace TinMan
         public TimeSpan GameTime { get; internal set; }
         public PlayMode PlayMode { get; internal set; }
         public FieldSide TeamSide { get; internal set; }
-        public int? UniformNumber { get; internal set; }
         public IEnumerable<GyroState> GyroStates { get; internal set; }
         public IEnumerable<AccelerometerState> AccelerometerStates { get; internal set; }
         public IEnumerable<ForceState> ForceStates { get; internal set; }
@@ -240,25 +224,24 @@ namespace TinMan
                     case "GS":
                         foreach (SExpression item in node.Lists)
                         {
-                            if (item.Head == "unum") state.UniformNumber = (int)item.Number(1);
-                            else if (item.Head == "team") state.TeamSide = item.Atom(1) == "left" ? FieldSide.Left : FieldSide.Right;
+                            if (item.Head == "team") state.TeamSide = item.Atom(1) == "left" ? FieldSide.Left : FieldSide.Right;
                             else if (item.Head == "t") state.GameTime = Seconds(item.Number(1));
                             else if (item.Head == "pm") state.PlayMode = PlayModes.TryGetValue(item.Atom(1), out PlayMode mode) ? mode : PlayMode.Unknown;
                         }
                         break;
                     case "GYR":
                         SExpression rt = node.Find("rt");
-                        gyros.Add(new GyroState(node.Find("n").Atom(1), rt.Number(1), rt.Number(2), rt.Number(3)));
+                        gyros.Add(new GyroState(rt.Number(1), rt.Number(2), rt.Number(3)));
                         break;
                     case "ACC":
-                        accelerometers.Add(new AccelerometerState(node.Find("n").Atom(1), node.Find("a").Vector(1)));
+                        accelerometers.Add(new AccelerometerState(node.Find("a").Vector(1)));
                         break;
                     case "HJ":
                         if (hinges.TryGetValue(node.Find("n").Atom(1), out Hinge hinge))
                             hinge.Angle = Angle.FromDegrees(node.Find("ax").Number(1));
                         break;
                     case "FRP":
-                        forces.Add(new ForceState(node.Find("n").Atom(1), node.Find("c").Vector(1), node.Find("f").Vector(1)));
+                        forces.Add(new ForceState(node.Find("n").Atom(1)));
                         break;
                     case "See":
                         ReadVision(node, state, teamName);
@@ -266,9 +249,7 @@ namespace TinMan
                     case "hear":
                         // (hear TIME self|DIRECTION TEXT), with a team name before TIME in newer servers
                         int at = node.Items.Count == 5 ? 2 : 1;
-                        string from = node.Atom(at + 1);
-                        Angle? direction = from == "self" ? (Angle?)null : Angle.FromDegrees(ParseNumber(from));
-                        heard.Add(new HeardMessage(Seconds(node.Number(at)), direction, node.Atom(at + 2)));
+                        heard.Add(new HeardMessage(node.Atom(at + 1) == "self", node.Atom(at + 2)));
                         break;
                 }
             }
@@ -310,9 +291,9 @@ namespace TinMan
                     bool isTeamMate = item.Find("team").Atom(1) == teamName;
                     SExpression id = item.Find("id");
                     var parts = item.Lists.Where(l => l.Find("pol") != null)
-                                          .Select(l => new BodyPartPosition(l.Head, l.Find("pol").Polar()))
+                                          .Select(l => new BodyPartPosition(l.Find("pol").Polar()))
                                           .ToList();
-                    var player = new PlayerPosition(isTeamMate, id != null ? (int)id.Number(1) : 0, parts);
+                    var player = new PlayerPosition(id != null ? (int)id.Number(1) : 0, parts);
                     (isTeamMate ? teamMates : opponents).Add(player);
                 }
             }

@@ -8,15 +8,12 @@ namespace TinMan.RoboViz
 {
     public sealed class RoboVizRemote
     {
-        private readonly List<ShapeSet> shapeSets = new List<ShapeSet>();
-
         public RoboVizRemote(IAgent agent)
         {
         }
 
         public void Add(ShapeSet shapeSet)
         {
-            shapeSets.Add(shapeSet);
         }
     }
 
@@ -26,10 +23,7 @@ namespace TinMan.RoboViz
 
         public ShapeSet(string name)
         {
-            Name = name;
         }
-
-        public string Name { get; private set; }
 
         public void Add(Shape shape)
         {
