@@ -6,7 +6,8 @@
 // This file: command line options and the entry point.
 //
 // Choices made here:
-// - Cycle 0 is the first cycle after the first agent has sent its init; until then
+// - Cycle 0 comes once an agent has sent its init and then no other init has come for
+//   0.5 s (wall clock), so that agents started together all see cycle 0; until then
 //   the server just waits. While no agent is connected at all, the clock stands still.
 // - The server sends nothing to an agent before its init; an agent must send its
 //   scene and init without waiting for a server message.

@@ -59,6 +59,7 @@ namespace SimServer
         private const double CycleSeconds = 0.02;
         private const double CameraHeight = 0.5;
         private const double HalfViewAngle = 60.0;
+        private const int StartGraceMilliseconds = 500;
 
         private static readonly string[] LandmarkNames = { "G1L", "G2L", "G1R", "G2R", "F1L", "F2L", "F1R", "F2R" };
         private static readonly double[,] Landmarks =
@@ -100,6 +101,14 @@ namespace SimServer
                     while (agents.Count == 0 && joining.Count == 0)
                     {
                         Monitor.Wait(gate);
+                    }
+                    if (cycle == 0)
+                    {
+                        // Agents started together join together: the clock starts only once no
+                        // further init has come for a moment (Join pulses the gate).
+                        while (Monitor.Wait(gate, StartGraceMilliseconds))
+                        {
+                        }
                     }
                     agents.AddRange(joining);
                     joining.Clear();
