@@ -46,13 +46,9 @@ namespace TinMan
     /// <summary>Connects an agent to the match server and runs it until the server closes.</summary>
     public sealed class AgentHost
     {
-        public const int DefaultPortNumber = 3100;
-
         public AgentHost()
         {
-            HostName = "localhost";
-            PortNumber = DefaultPortNumber;
-            TeamName = "TinManBots";
+            PortNumber = 3100;
         }
 
         public string HostName { get; set; }
