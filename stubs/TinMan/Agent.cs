@@ -117,34 +117,18 @@ namespace TinMan
         /// <summary>Reads one message, or null when the server has closed the connection.</summary>
         private static string Receive(Stream stream)
         {
-            byte[] prefix = ReadExactly(stream, 4);
-            if (prefix == null)
-                return null;
-            int length = (prefix[0] << 24) | (prefix[1] << 16) | (prefix[2] << 8) | prefix[3];
-            byte[] body = ReadExactly(stream, length);
-            return body == null ? null : Encoding.ASCII.GetString(body);
-        }
-
-        private static byte[] ReadExactly(Stream stream, int count)
-        {
-            byte[] buffer = new byte[count];
-            int read = 0;
-            while (read < count)
+            try
             {
-                int n;
-                try
-                {
-                    n = stream.Read(buffer, read, count - read);
-                }
-                catch (IOException)
-                {
-                    return null;
-                }
-                if (n == 0)
-                    return null;
-                read += n;
+                byte[] prefix = new byte[4];
+                stream.ReadExactly(prefix);
+                byte[] body = new byte[(prefix[0] << 24) | (prefix[1] << 16) | (prefix[2] << 8) | prefix[3]];
+                stream.ReadExactly(body);
+                return Encoding.ASCII.GetString(body);
             }
-            return buffer;
+            catch (Exception e) when (e is EndOfStreamException || e is IOException)
+            {
+                return null;
+            }
         }
 
         /// <summary>Queues the beam and say commands until the host sends the cycle's reply.</summary>
