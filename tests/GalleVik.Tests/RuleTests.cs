@@ -71,6 +71,22 @@ namespace GalleVik.Tests
             Assert.InRange(localizer.Orientation2 - heading * Math.PI / 180, -0.001, 0.001);
         }
 
+        // Role assignment: the attacker vote goes to the teammate nearest the ball, and one that is
+        // getting up (state Failure) away from the ball is pushed back behind the next one.
+        [Fact]
+        public void AttackerVoteSkipsATeammateGettingUp()
+        {
+            ExtendedPlayer player = new ExtendedPlayer(3);
+            player.ballpos = new Vector3(5, 5, 0);
+            player.teammates[5].pos = new Vector3(5, 4, 0);
+            player.teammates[6].pos = new Vector3(5, 3, 0);
+            player.teammates[5].orientation = player.teammates[6].orientation = Math.PI / 2;
+
+            Assert.Equal(5, player.costFunction.PlayerWithMinimalCostFunction(player.ballpos.Value, 1, 3, 0));
+            player.teammates[5].state = (int)PlayerState.Failure;
+            Assert.Equal(6, player.costFunction.PlayerWithMinimalCostFunction(player.ballpos.Value, 1, 3, 0));
+        }
+
         // Fall: the filtered accelerometer (m/s^2, torso frame) gives the fall; upright (z > 5) wins,
         // then |y| >= 3 (back or belly), then |x| >= 3 (side).
         [Theory]
