@@ -219,13 +219,13 @@ namespace TinMan
                 switch (node.Head)
                 {
                     case "time":
-                        state.SimulationTime = Seconds(node.Find("now").Number(1));
+                        state.SimulationTime = TimeSpan.FromSeconds(node.Find("now").Number(1));
                         break;
                     case "GS":
                         foreach (SExpression item in node.Lists)
                         {
                             if (item.Head == "team") state.TeamSide = item.Atom(1) == "left" ? FieldSide.Left : FieldSide.Right;
-                            else if (item.Head == "t") state.GameTime = Seconds(item.Number(1));
+                            else if (item.Head == "t") state.GameTime = TimeSpan.FromSeconds(item.Number(1));
                             else if (item.Head == "pm") state.PlayMode = PlayModes.TryGetValue(item.Atom(1), out PlayMode mode) ? mode : PlayMode.Unknown;
                         }
                         break;
@@ -302,16 +302,6 @@ namespace TinMan
             state.OppositionPositions = opponents;
             state.VisibleLines = lines;
         }
-
-        private static TimeSpan Seconds(double seconds)
-        {
-            return TimeSpan.FromTicks((long)Math.Round(seconds * TimeSpan.TicksPerSecond));
-        }
-
-        internal static double ParseNumber(string text)
-        {
-            return double.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture);
-        }
     }
 
     /// <summary>A node of the server's S-expression text: an atom, or a list of nodes.</summary>
@@ -330,7 +320,7 @@ namespace TinMan
 
         public SExpression Find(string head) { return Items == null ? null : Lists.FirstOrDefault(i => i.Head == head); }
         public string Atom(int index) { return Items[index].Text; }
-        public double Number(int index) { return PerceptorState.ParseNumber(Atom(index)); }
+        public double Number(int index) { return double.Parse(Atom(index), NumberStyles.Float, CultureInfo.InvariantCulture); }
         public Vector3 Vector(int index) { return new Vector3(Number(index), Number(index + 1), Number(index + 2)); }
         public Polar Polar() { return new Polar(Number(1), Angle.FromDegrees(Number(2)), Angle.FromDegrees(Number(3))); }
 
