@@ -42,12 +42,15 @@ namespace GalleVik
 
                 if (!isKickedOff)
                 {
-
+                    ExtLocoProcessing(state);
                     return;
                 }
                 // Player 1 issues no role commands here after kick-off.
                 if (playerNo == 1)
+                {
+                    ExtLocoProcessing(state);
                     return;
+                }
                 bool stabilizeAction = false;
 
                 if (!walkAction)
@@ -2593,10 +2596,10 @@ namespace GalleVik
                     tof = new Vector3(bx, by, 0);
                 double sp = 0;
                 sp = Math.Sqrt(Math.Pow(tof.X, 2) + Math.Pow(tof.Y, 2));
-                // Steps 0.1 m against the unit total force, then turns that point into a relative
+                // Steps 0.1 m against the unit total force, then turns that step into a relative
                 // angle rounded to 2 decimals.
                 newmyposition = new Vector3(newmyposition.X + (-0.1 * (tof.X / sp)), newmyposition.Y + (-0.1 * (tof.Y / sp)), 0);
-                dstn = anglecalc(newmyposition.X, newmyposition.Y);
+                dstn = anglecalc(newmyposition.X - myposition.X, newmyposition.Y - myposition.Y);
                 anglefield = dstn;
 
                 return Math.Round(anglefield, 2);
@@ -2680,7 +2683,7 @@ namespace GalleVik
                 sp = Math.Sqrt(Math.Pow(tof.X, 2) + Math.Pow(tof.Y, 2));
                 newmyposition = new Vector3(newmyposition.X + (-0.1 * (tof.X / sp)), newmyposition.Y + (-0.1 * (tof.Y / sp)), 0);
 
-                dstn = anglecalc(newmyposition.X, newmyposition.Y);
+                dstn = anglecalc(newmyposition.X - myposition.X, newmyposition.Y - myposition.Y);
 
                 anglefield = dstn;
 
