@@ -193,9 +193,9 @@ namespace GalleVik
             electedRoles[ElectForRole(PlayerRole.LeftForward, voteCounts, electedRoles)] = PlayerRole.LeftForward;
             electedRoles[ElectForRole(PlayerRole.RightForward, voteCounts, electedRoles)] = PlayerRole.RightForward;
 
-            // Faltoo is only handed out when slot 1 still holds the goalie, and it goes to the
-            // player left over.
-            if (electedRoles[1] == PlayerRole.Goalie) 
+            // Faltoo is only handed out when slot 1 still holds the goalie and some player is
+            // still unassigned, and it goes to the player left over.
+            if (electedRoles[1] == PlayerRole.Goalie && electedRoles.Skip(1).Contains(PlayerRole.Unassigned)) 
                 electedRoles[ElectForRole(PlayerRole.Faltoo, voteCounts, electedRoles)] = PlayerRole.Faltoo;
 
         }
