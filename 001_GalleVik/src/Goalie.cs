@@ -98,10 +98,10 @@ namespace GalleVik
                 sidewalk_homepos = false;
             }
             Vector3 temp1;
-            temp1 = ballpos.Value;
+            temp1 = ballpos.GetValueOrDefault();
             // Attacking is dropped when the ball is past the own-half line or more than 3 m wide.
             // The flag is cleared again unconditionally once the role is read below.
-            if (temp1.X > WorldModel.ownDX || Math.Abs(ballpos.Value.Y) > 3.0)
+            if (ballpos.HasValue && (temp1.X > WorldModel.ownDX || Math.Abs(ballpos.Value.Y) > 3.0))
             {
                 Goalie_Attacking = false;
             }
@@ -123,15 +123,15 @@ namespace GalleVik
 
             // The home spot lies 0.8 m in front of the own goal line, on the centre line.
             Vector3 target_home = new Vector3(WorldModel.fieldXmin + 0.8, 0, 0);
-            double dist_to_ball = Utility.getEuclideanDistance(localizer.Position, ballpos.Value);
+            double dist_to_ball = ballpos.HasValue ? Utility.getEuclideanDistance(localizer.Position, ballpos.Value) : 0;
             double dist_to_home = Utility.getEuclideanDistance(localizer.Position, target_home);
             double opdist;
             Vector3? opos;
-            int opid = worldModel.GetOpponentClosesttoBall(ballpos.Value, out opos, out opdist);
+            int opid = ballpos.HasValue ? worldModel.GetOpponentClosesttoBall(ballpos.Value, out opos, out opdist) : -1;
             // This is the return-home hysteresis. It is set when more than 1.5 m from both home
             // and ball and a teammate is closer to the ball. It is cleared only within 0.5 m of
             // home.
-            if (dist_to_home > 1.5 && dist_to_ball > 1.5 && ClosestHP_ID != this.playerNo)
+            if (ballpos.HasValue && dist_to_home > 1.5 && dist_to_ball > 1.5 && ClosestHP_ID != this.playerNo)
             {
                 ComingHome = true;
                 Goalie_Attacking = false;
