@@ -226,6 +226,8 @@ namespace GalleVik
                         }
                     }
                     // *********************** LANDMARKS INITIALIZED.
+                    double prevX = x_new;
+                    double prevY = y_new;
                     flagCounter = 0;
 
                     // Each pair block works out the robot's position by trilateration from two
@@ -979,6 +981,8 @@ namespace GalleVik
                         // Counts successive calls that did not solve any flag pair. It is reset to
                         // 0 on the next successful solve.
                         FlagNotFoundCounter++;  // counter to maintain how may sucessive cycle of no flags return
+                        x_new = prevX;
+                        y_new = prevY;
                     }
 
                     bool usingVisibleLines = false;
@@ -1148,10 +1152,10 @@ namespace GalleVik
                                 #endregion
                                 #region FlagCenterR
                             
-                                // Each later corner block overwrites x1, y1, x2, y2 and the
-                                // distances, so when several corners are visible, the last one
-                                // that matched wins.
-                                if (landmarkPresent[3] == true)
+                                // Each later corner block runs only while lineLength still holds
+                                // its sentinel, so when several corners are visible, the first one
+                                // that matched a line wins.
+                                if (landmarkPresent[3] == true && lineLength == 1000)
                                     {
                                         x1 = landmarkLocation[3, 0];
                                         y1 = landmarkLocation[3, 1];
@@ -1263,7 +1267,7 @@ namespace GalleVik
                                 #endregion
                                 #region FlagOpponentTopR
                             
-                                if (landmarkPresent[6] == true)
+                                if (landmarkPresent[6] == true && lineLength == 1000)
                                     {
                                         x1 = landmarkLocation[6, 0];
                                         y1 = landmarkLocation[6, 1];
@@ -1375,7 +1379,7 @@ namespace GalleVik
                                 #endregion
                                 #region FlagOpponentBottomR
                     
-                                if (landmarkPresent[7] == true)
+                                if (landmarkPresent[7] == true && lineLength == 1000)
                                     {
                                         x1 = landmarkLocation[7, 0];
                                         y1 = landmarkLocation[7, 1];
@@ -1539,23 +1543,26 @@ namespace GalleVik
                               
                                 {
                                     // The heading uses x_new and y_new, which are the last
-                                    // filtered estimate, not MyX and MyY.
+                                    // filtered estimate taken back to the right-side frame, not
+                                    // MyX and MyY.
+                                    double hx = mySide == FieldSide.LEFT ? -x_new : x_new;
+                                    double hy = mySide == FieldSide.LEFT ? -y_new : y_new;
                                     if (landmarkPresent[0] == true)
-                                        theta_new = Math.Atan2(landmarkLocation[0, 1] - y_new, landmarkLocation[0, 0] - x_new) - landmarkData[0, 1];
+                                        theta_new = Math.Atan2(landmarkLocation[0, 1] - hy, landmarkLocation[0, 0] - hx) - landmarkData[0, 1];
                                     else if (landmarkPresent[1] == true)
-                                        theta_new = Math.Atan2(landmarkLocation[1, 1] - y_new, landmarkLocation[1, 0] - x_new) - landmarkData[1, 1];
+                                        theta_new = Math.Atan2(landmarkLocation[1, 1] - hy, landmarkLocation[1, 0] - hx) - landmarkData[1, 1];
                                     else if (landmarkPresent[2] == true)
-                                        theta_new = Math.Atan2(landmarkLocation[2, 1] - y_new, landmarkLocation[2, 0] - x_new) - landmarkData[2, 1];
+                                        theta_new = Math.Atan2(landmarkLocation[2, 1] - hy, landmarkLocation[2, 0] - hx) - landmarkData[2, 1];
                                     else if (landmarkPresent[3] == true)
-                                        theta_new = Math.Atan2(landmarkLocation[3, 1] - y_new, landmarkLocation[3, 0] - x_new) - landmarkData[3, 1];
+                                        theta_new = Math.Atan2(landmarkLocation[3, 1] - hy, landmarkLocation[3, 0] - hx) - landmarkData[3, 1];
                                     else if (landmarkPresent[4] == true)
-                                        theta_new = Math.Atan2(landmarkLocation[4, 1] - y_new, landmarkLocation[4, 0] - x_new) - landmarkData[4, 1];
+                                        theta_new = Math.Atan2(landmarkLocation[4, 1] - hy, landmarkLocation[4, 0] - hx) - landmarkData[4, 1];
                                     else if (landmarkPresent[5] == true)
-                                        theta_new = Math.Atan2(landmarkLocation[5, 1] - y_new, landmarkLocation[5, 0] - x_new) - landmarkData[5, 1];
+                                        theta_new = Math.Atan2(landmarkLocation[5, 1] - hy, landmarkLocation[5, 0] - hx) - landmarkData[5, 1];
                                     else if (landmarkPresent[6] == true)
-                                        theta_new = Math.Atan2(landmarkLocation[6, 1] - y_new, landmarkLocation[6, 0] - x_new) - landmarkData[6, 1];
+                                        theta_new = Math.Atan2(landmarkLocation[6, 1] - hy, landmarkLocation[6, 0] - hx) - landmarkData[6, 1];
                                     else if (landmarkPresent[7] == true)
-                                        theta_new = Math.Atan2(landmarkLocation[7, 1] - y_new, landmarkLocation[7, 0] - x_new) - landmarkData[7, 1];
+                                        theta_new = Math.Atan2(landmarkLocation[7, 1] - hy, landmarkLocation[7, 0] - hx) - landmarkData[7, 1];
                                 }
                                 theta_new -= headAngle;
                                 if (theta_new < 0)
