@@ -417,8 +417,8 @@ namespace GalleVik
                 {
                     velocities[i] = (double)turnWalkGain * (targets[i] - angles[i]);
                 }
-                Body.LLJ1.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[17]);
-                Body.RLJ1.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[17]);
+                Body.LLJ1.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[2]);
+                Body.RLJ1.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[2]);
                 Body.LLJ2.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[5]);
                 Body.RLJ2.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[6]);
                 Body.LLJ3.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[3]);
