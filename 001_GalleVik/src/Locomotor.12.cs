@@ -39,7 +39,7 @@ namespace GalleVik
             // must run before any leg joint below is set.
             jointAngles = inversekinematics.calLegJoints(targetLeft, targetRight, WalkDirection.Straight);
 
-            MoveToWithGain(Body.RLJ1, Angle.FromDegrees(jointAngles[0]), 1.5 * gain);
+            MoveToWithGain(Body.RLJ1, Angle.FromRadians(jointAngles[0]), 1.5 * gain);
             MoveToWithGain(Body.RLJ2, Angle.FromRadians(jointAngles[1]), 1.5 * gain);
             MoveToWithGain(Body.RLJ3, Angle.FromRadians(jointAngles[2]), 1.5 * gain);
             MoveToWithGain(Body.RLJ4, Angle.FromRadians(jointAngles[3]), 1.5 * gain);
@@ -70,7 +70,7 @@ namespace GalleVik
 
             if (Special == 3.0)
             {
-                MoveToWithGain(Body.RLJ6, Angle.FromRadians(45.0), 1.5 * gain);
+                MoveToWithGain(Body.RLJ6, Angle.FromDegrees(45.0), 1.5 * gain);
             }
             else
             {
@@ -79,7 +79,7 @@ namespace GalleVik
 
             if (Special == 4.0)
             {
-                MoveToWithGain(Body.LLJ6, Angle.FromRadians(-45.0), 1.5 * gain);
+                MoveToWithGain(Body.LLJ6, Angle.FromDegrees(-45.0), 1.5 * gain);
             }
             else
             {
