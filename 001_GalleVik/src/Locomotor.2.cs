@@ -125,7 +125,7 @@ namespace GalleVik
 			{
 				// At low gain, or with the ball within 10° of straight ahead, the hips and ankles
 				// only sway and do not lean.
-				if (walkgain < 5 && Math.Abs(player.ballPolar.Value.Theta.Degrees) < 10)
+				if (walkgain < 5 || Math.Abs(player.ballPolar.Value.Theta.Degrees) < 10)
 				{
 					targets[5] = 0.03 + 0.03 * Math.Sin(2 * Math.PI * t / stepLength - Math.PI / 2 - 0.3);
 					targets[6] = -0.03 + 0.03 * Math.Sin(2 * Math.PI * t / stepLength + Math.PI / 2 - 0.3);
@@ -201,19 +201,19 @@ namespace GalleVik
 
 			// Index 1 of each player joint array holds the target. Index 0 holds the measured
 			// angle, filled in at the end.
-			player.llj1 [1] = targets [0];
-			player.llj2 [1] = targets [3];
-			player.llj3 [1] = targets [1];
-			player.llj4 [1] = targets [5];
-			player.llj5 [1] = targets [7];
-			player.llj6 [1] = targets [9];
+			player.llj1 [1] = targets [2];
+			player.llj2 [1] = targets [5];
+			player.llj3 [1] = targets [3];
+			player.llj4 [1] = targets [7];
+			player.llj5 [1] = targets [9];
+			player.llj6 [1] = targets [11];
 
-			player.rlj1 [1] = targets [0];
-			player.rlj2 [1] = targets [4];
-			player.rlj3 [1] = targets [2];
-			player.rlj4 [1] = targets [6];
-			player.rlj5 [1] = targets [8];
-			player.rlj6 [1] = targets [10];
+			player.rlj1 [1] = targets [2];
+			player.rlj2 [1] = targets [6];
+			player.rlj3 [1] = targets [4];
+			player.rlj4 [1] = targets [8];
+			player.rlj5 [1] = targets [10];
+			player.rlj6 [1] = targets [12];
 
 			// arm movements
 			HingeControlFunctions.MoveToWithGain(Body.LAJ1, Angle.FromRadians(-2.0), gain);
