@@ -38,8 +38,8 @@ namespace GalleVik
             double rd = ld + 0.5 * Math.Cos(orientation2);
             double rs = ls + 0.5 * Math.Sin(orientation2);
             // shootposition is set only for the attacker and only when the ball falls inside that
-            // rectangle; ballpos.Value throws if ballpos has no value.
-            if (worldModel.object_insquare(player.ballpos.Value, new Vector3(lu, lv, 0), new Vector3(ru, rv, 0), new Vector3(rd, rs, 0), new Vector3(ld, ls, 0)) && player.Role == Role.Attacker)
+            // rectangle; it stays false if ballpos has no value.
+            if (player.ballpos.HasValue && worldModel.object_insquare(player.ballpos.Value, new Vector3(lu, lv, 0), new Vector3(ru, rv, 0), new Vector3(rd, rs, 0), new Vector3(ld, ls, 0)) && player.Role == Role.Attacker)
             {
                 shootposition = true;
             }
@@ -320,7 +320,7 @@ namespace GalleVik
                     RPwrtPelvis = RPwrtPelvis.RotateZ(Angle.FromDegrees(groin));
             }
 
-            double globalangletoobj = Utility.getAngle2(localizer.Position, player.ballpos.Value);
+            double globalangletoobj = Utility.getAngle2(localizer.Position, player.ballpos.GetValueOrDefault());
             double orientation = localizer.Orientation2;
             // This angle is wrapped like radianstoMove, and globalangletoobj is mapped into
             // 0..2pi, but neither value feeds the joint commands below.
