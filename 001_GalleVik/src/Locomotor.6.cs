@@ -264,9 +264,9 @@ namespace GalleVik
                 targets[3] = v[3] + v[4] * Math.Sin(2 * Math.PI * t / v[18] - Math.PI / 2 + v[5]);
                 targets[4] = v[3] + v[4] * Math.Sin(2 * Math.PI * t / v[18] + Math.PI / 2 + v[5]);
                 targets[6] = v[6] + v[7] * Math.Sin(2 * Math.PI * t / v[18] - Math.PI / 2 + v[8]);
-                targets[6] = -targets[5];
+                targets[6] = -targets[6];
                 targets[5] = v[9] + v[10] * Math.Sin(2 * Math.PI * t / v[18] + v[11]);
-                targets[5] = -targets[6];
+                targets[5] = -targets[5];
                 targets[7] = v[12] + v[13] * Math.Sin(2 * Math.PI * t / v[18] - Math.PI / 2 + v[14]);
                 targets[8] = v[12] + v[13] * Math.Sin(2 * Math.PI * t / v[18] + Math.PI / 2 + v[14]);
                 targets[9] = v[15] + v[16] * Math.Sin(2 * Math.PI * t / v[18] + Math.PI / 2 + v[17]);
