@@ -366,15 +366,15 @@ namespace GalleVik
                 targets[11] = -0.256-0.4*Math.Sin(2*Math.PI*t/offset+Math.PI/2-0.3);
                 targets[12] = 0.256-0.4*Math.Sin(2*Math.PI*t/offset-Math.PI+0.3);
             }
-            for(int i=0;i<13;i++)
+            for(int i=0;i<14;i++)
             {
                 // This is a proportional speed command. For example, target 0.42 and angle 0.30
                 // give 8 × 0.12 = 0.96 rad/s.
                 velocities[i]=speedNum*(targets[i]-angles[i]);
             }
             
-            Body.LLJ2.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[2]);
-            Body.RLJ2.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[13]);
+            Body.LLJ1.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[2]);
+            Body.RLJ1.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[13]);
             
             Body.LLJ2.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[5]);
             Body.RLJ2.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[6]);
