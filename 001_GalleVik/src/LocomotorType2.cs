@@ -889,16 +889,16 @@ namespace GalleVik
                 else if (t <= RETURN_TIME + 25)
                 {
                     // The right target is raised and moves 80 forward and 100 out. The rotation
-                    // below is still applied to the left target, as in the right kick.
+                    // below is applied to the right target, mirroring the right kick.
                     rTransform = rTransform.Translate(80f, -100, -190.0f);
                     lTransform = lTransform.Translate(05.0f, +30, -210.0f);
-                    lTransform = lTransform.RotateZ(Angle.FromDegrees(-10.0f)); //rotate robot anticlockwise
+                    rTransform = rTransform.RotateZ(Angle.FromDegrees(10.0f)); //rotate robot clockwise
                 }
                 else if (t <= RETURN_TIME + 30)
                 {
                     rTransform = rTransform.Translate(80.0f, -100, -210.0f);
                     lTransform = lTransform.Translate(05.0f, +30, -210.0f);
-                    lTransform = lTransform.RotateZ(Angle.FromDegrees(-10.0f)); //rotate robot anticlockwise
+                    rTransform = rTransform.RotateZ(Angle.FromDegrees(10.0f)); //rotate robot clockwise
                 }
                 else
                 {
@@ -906,7 +906,7 @@ namespace GalleVik
                     // returns near the centre.
                     rTransform = rTransform.Translate(05.0f, -35, -200.0f);
                     lTransform = lTransform.Translate(-70f, +75, -200.0f);
-                    lTransform = lTransform.RotateZ(Angle.FromDegrees(-10.0f)); //rotate robot anticlockwise
+                    rTransform = rTransform.RotateZ(Angle.FromDegrees(10.0f)); //rotate robot clockwise
                 }
 
                 jointAngles = inversekinematics.calLegJoints(lTransform, rTransform, WalkDirection.Straight);
