@@ -249,7 +249,7 @@ namespace GalleVik
 
             if (isHomeGoal)
             {
-                if (localizer.Orientation2 < Math.PI / 2 && localizer.Orientation2 > 3 * Math.PI / 2)
+                if (localizer.Orientation2 < Math.PI / 2 || localizer.Orientation2 > 3 * Math.PI / 2)
                     return false;
                 rangetop = Utility.getAngle2(localizer.Position, new Vector3(-8.5, 1.0, 0)); //top one is positive
                 range3 = rangetop;
@@ -276,6 +276,9 @@ namespace GalleVik
 
             if (rangetop >= 0 & rangebot < 0)
             {
+                // Posts straddling the -x axis: the window lies between the shifted bearings.
+                if (rangetop - rangebot > Math.PI)
+                    return localizer.Orientation2 >= range3 & localizer.Orientation2 <= range4;
                 if (localizer.Orientation2 >= 0 & localizer.Orientation2 < range3 || localizer.Orientation2 >= range4 & localizer.Orientation2 < 2 * Math.PI)
                     return true;
             }
@@ -1337,8 +1340,11 @@ namespace GalleVik
                             for (int i = 1; i <= 11; i++)
                             {
                                 PlayerSeen opp = player.opponents[i];
-                                object_insquare(opp.pos, new Vector3(xc, yc, 0), new Vector3(x_temp, y_temp, 0),
-                                    new Vector3(x_1temp, y_1temp, 0), new Vector3(xc1, yc1, 0));
+                                if (object_insquare(opp.pos, new Vector3(xc, yc, 0), new Vector3(x_temp, y_temp, 0),
+                                    new Vector3(x_1temp, y_1temp, 0), new Vector3(xc1, yc1, 0)))
+                                {
+                                    isOppInPath = true;
+                                }
                             }
                             if (player.ballpos.Value.X > fieldXmax / 1.5)
                             {
@@ -1408,8 +1414,11 @@ namespace GalleVik
                             for (int i = 1; i <= 11; i++)
                             {
                                 PlayerSeen opp = player.opponents[i];
-                                object_insquare(opp.pos, new Vector3(xc, yc, 0), new Vector3(x_temp, y_temp, 0),
-                                    new Vector3(x_1temp, y_1temp, 0), new Vector3(xc1, yc1, 0));
+                                if (object_insquare(opp.pos, new Vector3(xc, yc, 0), new Vector3(x_temp, y_temp, 0),
+                                    new Vector3(x_1temp, y_1temp, 0), new Vector3(xc1, yc1, 0)))
+                                {
+                                    isOppInPath = true;
+                                }
                             }
                             if (player.ballpos.Value.X > fieldXmax / 1.5)
                             {
@@ -1483,11 +1492,12 @@ namespace GalleVik
 
         /// <summary>
         /// True when the line from the ball at desiredOrientaion crosses x = fieldXmax with |y|
-        /// &lt; 1. The direction must have cos ≠ 0; at ±π/2 tan becomes huge and the result is
-        /// false.
+        /// &lt; 1. A direction with cos ≤ 0 never reaches that line and gives false.
         /// </summary>
         public bool willItHitGoal(double desiredOrientaion)
         {
+            if (Math.Cos(desiredOrientaion) <= 0)
+                return false;
             double eqY;
             eqY = Math.Tan(desiredOrientaion) * fieldXmax + (player.ballpos.Value.Y - (Math.Tan(desiredOrientaion) * (player.ballpos.Value.X)));
             eqY = Math.Abs(eqY);
@@ -2668,8 +2678,8 @@ namespace GalleVik
         
         /// <summary>
         /// Returns the turn from orient toward p2 as an angle. Results at or above zero come from
-        /// the wrap step. Negative results are replaced by 2π + theta1, which depends only on the
-        /// target bearing and not on orient. Callers such as isPointAligned treat values near 0 or
+        /// the wrap step. Negative results are replaced by 2π plus the difference, which keeps
+        /// the result in [0, 2π). Callers such as isPointAligned treat values near 0 or
         /// near 2π as aligned.
         /// </summary>
         public double getRadianstoMove(Vector3 p1, Vector3 p2, double orient)
@@ -2683,14 +2693,14 @@ namespace GalleVik
             if (rad  < - Math.PI)
                 rad = 2 * Math.PI + rad;
             if (rad < 0) // negative
-                rad = Math.PI + (Math.PI + theta1);
+                rad = Math.PI + (Math.PI + rad);
             return rad;
         }
 
  
         /// <summary>
-        /// Extends the facing direction to x = −10.5 and requires |y| &lt; 2 there. The second
-        /// condition uses OR, so it holds for any angle.
+        /// Extends the facing direction to x = −10.5 and requires |y| &lt; 2 there, while facing
+        /// toward −x.
         /// </summary>
         public bool isAlignedwithHomeGoal()
         {
@@ -2708,7 +2718,7 @@ namespace GalleVik
                 angleOK = true;
             }
             bool recent = false;
-            if (localizer.Orientation2 > Math.PI / 2 || localizer.Orientation2 < (3 * Math.PI / 2))
+            if (localizer.Orientation2 > Math.PI / 2 && localizer.Orientation2 < (3 * Math.PI / 2))
                 recent = true;
             return angleOK && recent;
         }
