@@ -74,7 +74,7 @@ namespace GalleVik
                 HingeControlFunctions.MoveToWithGain(Body.RAJ4, Angle.FromDegrees(0), 8);
                 HingeControlFunctions.MoveToWithGain(Body.LAJ4, Angle.FromDegrees(0), 8);
             }
-            else if (counter > 69) 
+            else if (player.playerType != PlayerType.NaoType3 && counter > 69) 
             {
                 HingeControlFunctions.MoveToWithGain(Body.HJ1, Angle.FromDegrees(0), 8);
                 HingeControlFunctions.MoveToWithGain(Body.HJ2, Angle.FromDegrees(0), 8);
