@@ -407,9 +407,8 @@ namespace GalleVik
 
                                     // From here on, distBallAgent and angleBallAgent are measured
                                     // to the ball itself.
-                                    tempPoint = ballpos.Value;
-                                    double distBallAgent = Utility.getEuclideanDistance(localizer.Position, tempPoint);
-                                    double angleBallAgent = Utility.getAngle2(localizer.Position, tempPoint);
+                                    double distBallAgent = Utility.getEuclideanDistance(localizer.Position, ballpos.Value);
+                                    double angleBallAgent = Utility.getAngle2(localizer.Position, ballpos.Value);
 
                                     targetPoint = new Vector3(10.5, 0, 0);
                                     // The ball counts as settled only after more than 6 cycles of
@@ -607,7 +606,7 @@ namespace GalleVik
                                                     actionArgs = rightDeltaArgs;
                                                     ExecuteAction(null, null, false, ref actionArgs);
                                                 }
-                                                else if (largest == playerNo && ballPolar != null && ballPolar.Value.Distance <= (0.2) && ballPolar.Value.Theta.Degrees > 0 && ballPolar.Value.Theta.Degrees < 15 && worldModel.isForward_RightDeltaKick_Safe())
+                                                else if (largest == playerNo && ballPolar != null && ballPolar.Value.Distance <= (0.2) && ballPolar.Value.Theta.Degrees > 0 && ballPolar.Value.Theta.Degrees < 15 && worldModel.isForward_LeftDeltaKick_Safe())
                                                 {
                                                     LeftDeltaKickActionArgs leftDeltaArgs = new LeftDeltaKickActionArgs();
                                                     actionArgs = leftDeltaArgs;
@@ -753,7 +752,7 @@ namespace GalleVik
                                             actionArgs = backArgs;
                                             ExecuteAction(tempPoint, null, false, ref actionArgs);
                                         }
-                                        else if (ballpos.Value.X > localizer.Position.X && (localizer.Orientation2 < 0.5 * Math.PI / 3 || localizer.Orientation2 > 9.0 * Math.PI / 3))
+                                        else if (ballpos.Value.X > localizer.Position.X && tempPoint.Y >= localizer.Position.Y && (localizer.Orientation2 < 0.5 * Math.PI / 3 || localizer.Orientation2 > 9.0 * Math.PI / 3))
                                         {
                                             // Target 0–2 m ahead in X and more than 0.5 m to the
                                             // left: side step left.
