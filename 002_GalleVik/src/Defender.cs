@@ -1101,7 +1101,7 @@ namespace GalleVik
                                 {
                                     ExecuteAction(PlayerAction.RightDeltaKick, null, null, false);
                                 }
-                                else if (isBlockerPresent && ballPolar != null && ballPolar.Value.Distance <= 0.2 && ballPolar.Value.Theta.Degrees > 0 && ballPolar.Value.Theta.Degrees < 20 && worldModel.isForward_RightDeltaKick_Safe())
+                                else if (isBlockerPresent && ballPolar != null && ballPolar.Value.Distance <= 0.2 && ballPolar.Value.Theta.Degrees > 0 && ballPolar.Value.Theta.Degrees < 20 && worldModel.isForward_LeftDeltaKick_Safe())
                                 {
                                     ExecuteAction(PlayerAction.LeftDeltaKick, null, null, false);
                                 }
