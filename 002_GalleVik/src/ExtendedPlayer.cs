@@ -3212,10 +3212,10 @@ namespace GalleVik
             // flows on into the returned angle.
             tot = Math.Sqrt(Math.Pow(fieldtotalvect.X, 2) + (Math.Pow(fieldtotalvect.Y, 2)));
             // The result moves 0.1 m against the summed field, meaning toward the goal and away
-            // from the repulsion. anglecalc then receives absolute coordinates of that point, not
-            // a direction vector.
+            // from the repulsion. anglecalc then receives the offset from the current position to
+            // that point, as a direction vector.
             movehere = new Vector3(movehere.X +( (-0.1 * fieldtotalvect.X) / tot), movehere.Y + ((-0.1 * fieldtotalvect.Y) / tot),0);
-            newavoidanceangle = anglecalc(movehere.X, movehere.Y);
+            newavoidanceangle = anglecalc(movehere.X - myposition.X, movehere.Y - myposition.Y);
             return  Math.Round(newavoidanceangle,2);
             }
             catch(Exception e)
@@ -3324,7 +3324,7 @@ namespace GalleVik
             }
             tot = Math.Sqrt(Math.Pow(fieldtotalvect.X, 2) + (Math.Pow(fieldtotalvect.Y, 2)));
             movehere = new Vector3(movehere.X +( (-0.1 * fieldtotalvect.X) / tot), movehere.Y + ((-0.1 * fieldtotalvect.Y) / tot),0);
-            newavoidanceangle = anglecalc(movehere.X, movehere.Y);
+            newavoidanceangle = anglecalc(movehere.X - myposition.X, movehere.Y - myposition.Y);
             return  Math.Round(newavoidanceangle,2);
             }
             catch (Exception e)
