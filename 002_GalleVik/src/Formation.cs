@@ -114,9 +114,8 @@ namespace GalleVik
             electedRoles[ElectForRole(PlayerRole.LeftForward, voteCounts, electedRoles)] = PlayerRole.LeftForward;
             electedRoles[ElectForRole(PlayerRole.RightForward, voteCounts, electedRoles)] = PlayerRole.RightForward;
 
-            // This condition is always true after the forced assignment above, so the Faltoo role
-            // is always handed out last.
-            if(electedRoles[1] == PlayerRole.Goalie)
+            // The Faltoo role is handed out last, and only while some player is still unassigned.
+            if(electedRoles.Skip(1).Contains(PlayerRole.Unassigned))
             {
                 electedRoles[ElectForRole(PlayerRole.Faltoo, voteCounts, electedRoles)] = PlayerRole.Faltoo;
             }
