@@ -83,10 +83,8 @@ namespace GalleVik
                     sidewalk_homepos = false;
                 }
 
-                // ballpos.Value is read here before the null test further down. If the ball
-                // position is missing, the exception is caught at the end of Think and the whole
-                // tick is skipped.
-                if (ballpos.Value.X > WorldModel.ownDX || Math.Abs(ballpos.Value.Y) > 3)
+                // ballpos.Value is read here only when a ball position estimate is available.
+                if (ballpos != null && (ballpos.Value.X > WorldModel.ownDX || Math.Abs(ballpos.Value.Y) > 3))
                 {
                     Goalie_Attacking = false;
                 }
@@ -111,12 +109,15 @@ namespace GalleVik
 
                 // Home spot 0.8 in front of the own goal line on the field's centre line.
                 Vector3 DefaultPosition = new Vector3(WorldModel.fieldXmin+0.8, 0, 0); 
-                DistanceFromBall = Utility.getEuclideanDistance(localizer.Position, ballpos.Value);
+                if (ballpos != null)
+                {
+                    DistanceFromBall = Utility.getEuclideanDistance(localizer.Position, ballpos.Value);
+                }
                 DistanceFromDefaultPosition = Utility.getEuclideanDistance(localizer.Position, DefaultPosition);
 
                 double d;
                 Vector3? closestoppPos;
-                int closestopp_ID = worldModel.GetOpponentClosesttoBall(ballpos.Value, out closestoppPos, out d);
+                int closestopp_ID = ballpos != null ? worldModel.GetOpponentClosesttoBall(ballpos.Value, out closestoppPos, out d) : -1;
 
                 // Heads home only when far from both the home spot and the ball, and when a
                 // different player is closest to the ball. It stops heading home within 0.5 of
