@@ -378,6 +378,8 @@ namespace GalleVik
                     /* In each loop calculate x_new,y_new and theta_new*/
                     /* counter flagCount take count of usable flagpair */
                     /* @ end divide all by flagCount to get average new pose*/
+                    double prevX = x_new;
+                    double prevY = y_new;
                     flagCounter = 0;
                     // Pair 0 + 3: goal post at (X, -1.05) and corner flag at (X, Ymin), both on
                     // the +X line. Subtracting the two circle equations cancels x and gives y
@@ -1000,7 +1002,11 @@ namespace GalleVik
                         #endregion
                     }
                   else
+                    {
                         FlagNotFoundCounter++;
+                        x_new = prevX;
+                        y_new = prevY;
+                    }
                     #endregion
                     // Sentinels above every accepted threshold (17 and 13 apply only in
                     // combination with other checks). A run where no line matches therefore skips
@@ -1008,6 +1014,8 @@ namespace GalleVik
                     lineLength = 1000;
                     distFrmEndPnt = 1000;
                     distFrmEndPnt2 = 1000;
+                    x2 = y2 = double.NaN;
+                    MyX = MyY = double.NaN;
                     // The line-based solve runs only when exactly one landmark is in the
                     // perception. With two or more, the pair solves above are used instead.
                     if (state.VisibleLines != null && state.VisibleLines.Count() > 0 &&
@@ -1665,10 +1673,9 @@ namespace GalleVik
                         }
                         // The two known points share x, so the robot is at an intersection of two
                         // circles centred on a vertical segment. Subtracting them gives MyY
-                        // linearly, and MyX then comes from a quadratic. x1 and x2 are fields, so
-                        // values left from an earlier call can reach this test when no line
-                        // matched this time. The later lineLength check keeps those from updating
-                        // the pose.
+                        // linearly, and MyX then comes from a quadratic. x2 and y2 are cleared
+                        // before the line search, so only a point accepted in this call can reach
+                        // this test.
                         if (x1 == x2 && (y1 - y2) != 0)
                         {
                             MyY = (Math.Pow(land1d, 2) - Math.Pow(land2d, 2) - y1 * y1 + y2 * y2) / (2.0 * (y2 - y1));
@@ -1722,7 +1729,7 @@ namespace GalleVik
                         // Feeds the line-based position through the same X/Y filter as the pair
                         // solves. It is applied only when the circles meet and a line was accepted
                         // this call.
-                        if (!nullValueFound && lineLength < 17 && lineLength>.5)
+                        if (!nullValueFound && !double.IsNaN(MyX) && !double.IsNaN(MyY) && lineLength < 17 && lineLength>.5)
                         {
                             #region kalman Filter
                             if (ce1 < .03)
@@ -1748,8 +1755,7 @@ namespace GalleVik
                             x_new = cs1;
                             y_new = cs2;
                             // Heading is taken from the first present landmark. With exactly one
-                            // landmark in the perception, this is that one. Unlike the pair
-                            // result, this heading is not mirrored for the right side.
+                            // landmark in the perception, this is that one.
                             if (landmarkPresent[0])
                             {
                                 theta_new = System.Math.Atan2(landmarkLocation[0, 1] - y_new, landmarkLocation[0, 0] - x_new) - landmarkData[0, 1];
@@ -1788,6 +1794,14 @@ namespace GalleVik
                                 theta_new2 = 6.283185307179586 + theta_new;
                             else
                                 theta_new2 = theta_new;
+                            if (mySide == FieldSide.Right)
+                            {
+                                x_new = -1 * x_new;
+                                y_new = -1 * y_new;
+                                theta_new2 -= 3.141592653589793;
+                                if (theta_new2 < 0)
+                                    theta_new2 = 6.283185307179586 + theta_new2;
+                            }
                             #endregion
                         }
                     }
