@@ -57,9 +57,8 @@ namespace GalleVik
                      this.turnToSmall(context, state, counter, t, to, 2, 0.44, false);
                 }
                 // walkstart follows the last turning tick. The gain ramp below counts from
-                // counter, not from walkstart, so time spent turning is taken out of the ramp. If
-                // the turn lasted 100 or more ticks, walking starts directly at gain 8 with the
-                // running arm pose.
+                // walkstart, so walking always begins with the low-gain balancing start, however
+                // long the turn lasted.
                 walkstart = counter;
                 // While turning, the leg gait and the recorded joint data are left unchanged, and
                 // the method still reports Executing.
@@ -71,6 +70,8 @@ namespace GalleVik
              if (player.currentSubAction==PlayerAction.Turn || player.currentSubAction==PlayerAction.SmallTurn)
                  player.currentSubAction = PlayerAction.Idle;
              
+             // From here on counter holds the number of walking ticks since the turn ended.
+             counter -= walkstart;
                      // The gain steps up every 20 ticks: 2 until tick 20, then 4, 5, 6 and 7, and
                      // 8 from tick 100. The same value is also stored in walkgain for the player
                      // fields set below.
