@@ -272,10 +272,10 @@ namespace GalleVik
                         targets[4] = sp[3] + sp[4] * SystemMath.Sin(2 * SystemMath.PI * t / sp[18] + SystemMath.PI / 2 + sp[5]);
 
                         targets[6] = sp[6] + sp[7] * SystemMath.Sin(2 * SystemMath.PI * t / sp[18] - SystemMath.PI / 2 + sp[8]);
-                        targets[6] = -1 * targets[5];
+                        targets[6] = -1 * targets[6];
 
                         targets[5] = sp[9] + sp[10] * SystemMath.Sin(2 * SystemMath.PI * t / sp[18] + sp[11]);
-                        targets[5] = -1 * targets[6];
+                        targets[5] = -1 * targets[5];
 
                         targets[7] = sp[12] + sp[13] * SystemMath.Sin(2 * SystemMath.PI * t / sp[18] - SystemMath.PI / 2 + sp[14]);
 
