@@ -476,8 +476,8 @@ namespace GalleVik
 			HingeControlFunctions.MoveToWithGain(Body.RAJ4,Angle.FromRadians(1.2),gain);
 			
 			
-			// Only the lateral joints and the held joints get computed speeds here. Hip-1 and
-			// arm-1 speeds are computed but not applied in this block.
+			// Only the lateral joints, hip-1 and the held joints get computed speeds here. Arm-1
+			// speeds are computed but not applied in this block.
 			Body.LLJ2.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[5]);
 			Body.RLJ2.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[6]);	
 			Body.LLJ6.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[11]);
@@ -488,6 +488,8 @@ namespace GalleVik
 			Body.RLJ4.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[8]);	
 			Body.LLJ5.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[9]);
 			Body.RLJ5.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[10]);
+			Body.LLJ1.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[2]);
+			Body.RLJ1.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[13]);
 			return ActionStatus.Executing;
 		}
 	}	
