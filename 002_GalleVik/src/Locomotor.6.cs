@@ -319,16 +319,16 @@ namespace GalleVik
                         targets[12] = 0.256 - 0.4 * Math.Sin((2 * Math.PI * t) / Tref - (Math.PI) + 0.3);
                     }
 
-                    for (int i = 0; i < 13; i++)
+                    for (int i = 0; i < 14; i++)
                     {
                         // The velocity command is proportional: rate times the remaining error.
                         // For example, a target of 0.42 against a current 0.30 gives 8 × 0.12 =
-                        // 0.96 rad/s. Indices fill only 0 to 12 here.
+                        // 0.96 rad/s. Indices fill only 0 to 13 here.
                         velocities[i] = rate * (targets[i] - angles[i]);
                     }
 
-                    Body.LLJ2.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[2]);
-                    Body.RLJ2.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[13]);
+                    Body.LLJ1.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[2]);
+                    Body.RLJ1.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[13]);
 
                     Body.LLJ2.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[5]);
                     Body.RLJ2.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[6]);
