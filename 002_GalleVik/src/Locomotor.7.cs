@@ -379,8 +379,7 @@ namespace GalleVik
             angles[12] = Body.RLJ6.Angle.Radians;
             angles[13] = Body.LAJ2.Angle.Radians;
             angles[14] = Body.RAJ2.Angle.Radians;
-            // Slot 17 duplicates LLJ1, and this variant drives the hip yaw from slot 17 rather
-            // than slot 2.
+            // Slot 17 duplicates LLJ1. The hip yaw is driven from slot 2.
             angles[17] = Body.LLJ1.Angle.Radians;
             HingeControlFunctions.MoveToWithGain(Body.LAJ1, Angle.FromRadians(-2), gain);
             HingeControlFunctions.MoveToWithGain(Body.RAJ1, Angle.FromRadians(-2), gain);
@@ -431,8 +430,8 @@ namespace GalleVik
                 velocities[i] = gain * (targets[i] - angles[i]);
             }
 
-            Body.LLJ1.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[17]);
-            Body.RLJ1.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[17]);
+            Body.LLJ1.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[2]);
+            Body.RLJ1.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[2]);
             Body.LLJ2.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[5]);
             Body.RLJ2.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[6]);
             Body.LLJ3.DesiredSpeed = AngularSpeed.FromRadiansPerSecond(velocities[3]);
