@@ -379,7 +379,7 @@ namespace GalleVik
             {
                 // Within 10 degrees of straight ahead, or while the gain is still ramping below 5,
                 // no turning offset is applied.
-                if (walkgain < 5 && Math.Abs(player.ballPolar.Value.Theta.Degrees) < 10)
+                if (walkgain < 5 || Math.Abs(player.ballPolar.Value.Theta.Degrees) < 10)
                 {
 
 
