@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using TinMan;
 
 namespace GalleVik
@@ -95,19 +96,19 @@ namespace GalleVik
             tempDecimalPart = Convert.ToInt32(Parse(sequenceOfBits.Substring(24, 4)));
             // Coordinates are sent shifted by 2*fieldXmax so the sign disappears. The whole part
             // takes 6 bits and one tenth digit takes 4 bits. For example, with fieldXmax 15, x =
-            // -3.4 is sent as 26 and 6 and rebuilt as 26.6 - 30 = -3.4. The string join with "."
-            // depends on the current culture's decimal separator.
-            playerX = Convert.ToDouble((tempIntegerPart.ToString() + "." + tempDecimalPart.ToString())) - WorldModel.fieldXmax * 2;
+            // -3.4 is sent as 26 and 6 and rebuilt as 26.6 - 30 = -3.4. The string joined with "."
+            // is read with the invariant culture.
+            playerX = Convert.ToDouble((tempIntegerPart.ToString() + "." + tempDecimalPart.ToString()), CultureInfo.InvariantCulture) - WorldModel.fieldXmax * 2;
 
             tempIntegerPart = Convert.ToInt32(Parse(sequenceOfBits.Substring(28, 6)));
             tempDecimalPart = Convert.ToInt32(Parse(sequenceOfBits.Substring(34, 4)));
-            playerY = Convert.ToDouble((tempIntegerPart.ToString() + "." + tempDecimalPart.ToString())) - WorldModel.fieldYmax * 2;
+            playerY = Convert.ToDouble((tempIntegerPart.ToString() + "." + tempDecimalPart.ToString()), CultureInfo.InvariantCulture) - WorldModel.fieldYmax * 2;
 
             tempIntegerPart = Convert.ToInt32(Parse(sequenceOfBits.Substring(38, 3)));
             tempDecimalPart = Convert.ToInt32(Parse(sequenceOfBits.Substring(41, 4)));
             // Orientation is sent without any shift, so only 0 to 7 in the whole part, since it
             // has 3 bits, and non-negative values round-trip.
-            playerOrient = Convert.ToDouble((tempIntegerPart.ToString() + "." + tempDecimalPart.ToString()));
+            playerOrient = Convert.ToDouble((tempIntegerPart.ToString() + "." + tempDecimalPart.ToString()), CultureInfo.InvariantCulture);
 
             playerState = Convert.ToInt32(Parse(sequenceOfBits.Substring(45, 4)));
             playerAction = (PlayerAction)Convert.ToInt32(Parse(sequenceOfBits.Substring(49, 4)));
@@ -123,11 +124,11 @@ namespace GalleVik
             tempDecimalPart = Convert.ToInt32(Parse(sequenceOfBits.Substring(60, 4)));
             // When ballBroadcasted is false the sender wrote zeros, so this gives -2*fieldXmax
             // rather than a real position.
-            ballX = Convert.ToDouble((tempIntegerPart.ToString() + "." + tempDecimalPart.ToString())) - WorldModel.fieldXmax * 2;
+            ballX = Convert.ToDouble((tempIntegerPart.ToString() + "." + tempDecimalPart.ToString()), CultureInfo.InvariantCulture) - WorldModel.fieldXmax * 2;
 
             tempIntegerPart = Convert.ToInt32(Parse(sequenceOfBits.Substring(64, 6)));
             tempDecimalPart = Convert.ToInt32(Parse(sequenceOfBits.Substring(70, 4)));
-            ballY = Convert.ToDouble((tempIntegerPart.ToString() + "." + tempDecimalPart.ToString())) - WorldModel.fieldYmax * 2;
+            ballY = Convert.ToDouble((tempIntegerPart.ToString() + "." + tempDecimalPart.ToString()), CultureInfo.InvariantCulture) - WorldModel.fieldYmax * 2;
 
             mainAttacker = Convert.ToInt32(Parse(sequenceOfBits.Substring(74, 4)));
             // Player 1's role is not sent. It is inferred from the mainAttacker field: 1 means
@@ -191,11 +192,11 @@ namespace GalleVik
                 }
                 tempIntegerPart = Convert.ToInt32(Parse(sequenceOfBits.Substring(currBitLocation + 22, 6)));
                 tempDecimalPart = Convert.ToInt32(Parse(sequenceOfBits.Substring(currBitLocation + 28, 4)));
-                double tempOppX = Convert.ToDouble((tempIntegerPart.ToString() + "." + tempDecimalPart.ToString())) - WorldModel.fieldXmax * 2;
+                double tempOppX = Convert.ToDouble((tempIntegerPart.ToString() + "." + tempDecimalPart.ToString()), CultureInfo.InvariantCulture) - WorldModel.fieldXmax * 2;
 
                 tempIntegerPart = Convert.ToInt32(Parse(sequenceOfBits.Substring(currBitLocation + 32, 6)));
                 tempDecimalPart = Convert.ToInt32(Parse(sequenceOfBits.Substring(currBitLocation + 38, 4)));
-                double tempOppY = Convert.ToDouble((tempIntegerPart.ToString() + "." + tempDecimalPart.ToString())) - WorldModel.fieldYmax * 2;
+                double tempOppY = Convert.ToDouble((tempIntegerPart.ToString() + "." + tempDecimalPart.ToString()), CultureInfo.InvariantCulture) - WorldModel.fieldYmax * 2;
                 //Fill up opponent information.
                 PlayerSeen p = new PlayerSeen();
 
