@@ -387,7 +387,7 @@ namespace GalleVik
             this.startTime = 0.0;
             this.dt = 0.0;
             this.target = null;
-            this.ballpos = null;
+            this.ballpos = new Vector3(0, 0, 0);
             this.ballPolar = null;
             this.ballNotFoundCounter = 0;
             this.coming_in = false;
