@@ -324,7 +324,7 @@ namespace GalleVik
             double angle1, angle2, angle11, angle22;
             if (isHomeGoal)
             {
-                if (localizer.Orientation2 < Math.PI / 2 & localizer.Orientation2 > (3 * Math.PI) / 2)
+                if (localizer.Orientation2 < Math.PI / 2 | localizer.Orientation2 > (3 * Math.PI) / 2)
                 {
                     return false;
                 }
@@ -360,11 +360,16 @@ namespace GalleVik
                     angle11 = angle1 + 2 * Math.PI;
                 }
             }
-            // The posts straddle the +x axis here, so the allowed heading window wraps through 0.
+            // When the posts straddle the +x axis, the allowed heading window wraps through 0.
             // Example: from (0,0) the bearings are 0.117 and -0.117, which becomes 6.166. A
             // heading of 0.05 falls in [0, 0.117) and passes, as does 6.2.
+            // When they straddle the -x axis instead, the window lies between the shifted bearings.
             if (angle2 >= 0 & angle1 < 0)
             {
+                if (angle2 - angle1 > Math.PI)
+                {
+                    return localizer.Orientation2 >= angle22 & localizer.Orientation2 <= angle11;
+                }
 
                 if (localizer.Orientation2 >= 0 & localizer.Orientation2 < angle22 ||
                     localizer.Orientation2 >= angle11 & localizer.Orientation2 < 2 * Math.PI)
@@ -1421,6 +1426,10 @@ namespace GalleVik
         /// </summary>
         public bool willItHitGoal(double desiredOrientaion)
         {
+            if (Math.Cos(desiredOrientaion) <= 0)
+            {
+                return false;
+            }
             double slope = Math.Tan(desiredOrientaion);
             double constant = slope * fieldXmax + (player.ballpos.Value.Y - slope * (player.ballpos.Value.X));
             constant = Math.Abs(constant);
@@ -2547,7 +2556,7 @@ namespace GalleVik
                 T2 = true;
 
             bool T3 = false;
-            if (localizer.Orientation2 > (Math.PI / 2) || localizer.Orientation2 < (3 * Math.PI / 2))
+            if (localizer.Orientation2 > (Math.PI / 2) && localizer.Orientation2 < (3 * Math.PI / 2))
                 T3 = true;
             return (T2 & T3);
         }
