@@ -131,11 +131,11 @@ namespace GalleVik
 			// checks below see the remapped value. For example, -1 becomes about 5.28.
 			if (desiredOrient < 0)
 				desiredOrient = 3.141592653589793 + (3.141592653589793+desiredOrient);
-			// A visible ball steers the gait instead of the target. Below gain 5 with the ball
+			// A visible ball steers the gait instead of the target. Below gain 5, or with the ball
 			// within 10°, the feet are held straight. Otherwise a -0.01 or +0.01 bias on hip pitch
 			// and ankle roll leans the step toward the ball's side.
 			if (player.ballPolar != null) {
-				if (walkgain < 5 && System.Math.Abs(player.ballPolar.Value.Theta.Degrees) < 10) {
+				if (walkgain < 5 || System.Math.Abs(player.ballPolar.Value.Theta.Degrees) < 10) {
 					targets[3] = 0.02;	//left hip pitch
 					targets[4] = -0.02;	//right hip pitch
 					targets[9] = -0.02;	//left ankle roll
