@@ -103,6 +103,17 @@ namespace GalleVik.Tests
             Assert.Matches("Walk|Turn|Kick|Pass", player.currentAction.ToString());
         }
 
+        // Job 5, play starting with no set-up phase (kick-off at once) and the ball behind: the
+        // player assumes it at the centre until seen, and goes.
+        [Fact]
+        public void Attack_PlayerThatMissedTheSetUpStillGoes()
+        {
+            ExtendedPlayer player = new ExtendedPlayer(7);   // never beamed: the server has it at (-7, 0) facing +x
+            Match.Play("--kickoff 0 --ball -9,0 --cycles 200", player);
+
+            Assert.Equal(PlayerAction.WalkTo, player.currentAction);
+        }
+
         // Job 6: the goalie moves, blocks or dives when the ball rolls at its goal.
         [Fact]
         public void Goalkeeping_GoalieActsOnABallRollingAtTheGoal()

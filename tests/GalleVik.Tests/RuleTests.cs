@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using TinMan;
 using Xunit;
@@ -10,18 +11,28 @@ namespace GalleVik.Tests
     public class RuleTests
     {
         // Team talk: every field of a say comes back from its 20 characters, to one tenth, over the
-        // field's ranges, with and without the ball.
+        // field's ranges, with and without the ball, also where the decimal separator is a comma.
         [Theory]
-        [InlineData(1, -15.0, -10.0, 0.0, 0, PlayerAction.Idle, false)]
-        [InlineData(11, 15.0, 10.0, 6.2, 4, PlayerAction.WalkTo, true)]
-        public void SayMessageRoundTripsEveryField(int unum, double x, double y, double heading, int state, PlayerAction action, bool ball)
+        [InlineData(1, -15.0, -10.0, 0.0, 0, PlayerAction.Idle, false, "")]
+        [InlineData(11, 15.0, 10.0, 6.2, 4, PlayerAction.WalkTo, true, "")]
+        [InlineData(6, -3.4, 2.5, 1.2, 2, PlayerAction.WalkTo, true, "de-DE")]
+        public void SayMessageRoundTripsEveryField(int unum, double x, double y, double heading, int state, PlayerAction action, bool ball, string culture)
         {
             PlayerRole[] roles = Enumerable.Range(0, 12).Select(i => (PlayerRole)((i + unum) % 14)).ToArray();
             Message sent = new Message(MessageType.teammateInfo);
             sent.SetParameters("KK", unum, x, y, heading, state, action, ball, -x, -y, 12 - unum, roles);
-            string text = sent.FormatMessage();
             Message read = new Message(MessageType.teammateInfo);
-            read.ParseMessage(text);
+            CultureInfo before = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo(culture);
+            string text = sent.FormatMessage();
+            try
+            {
+                read.ParseMessage(text);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = before;
+            }
 
             Assert.Equal(20, text.Length);
             Assert.True(Message.IsKKMessage(text, MessageType.teammateInfo));
@@ -69,6 +80,29 @@ namespace GalleVik.Tests
             Assert.InRange(localizer.Position.X - x, -0.01, 0.01);
             Assert.InRange(localizer.Position.Y - y, -0.01, 0.01);
             Assert.InRange(localizer.Orientation2 - heading * Math.PI / 180, -0.001, 0.001);
+        }
+
+        // Localization from one post and the goal line through it, seen from (10, 2) at 20 degrees:
+        // the right side gets the same solve turned half round, like the pair solves.
+        [Theory]
+        [InlineData(FieldSide.Left, 10, 2, 20)]
+        [InlineData(FieldSide.Right, -10, -2, 200)]
+        public void LocalizerSolvesOnePostWithTheGoalLine(FieldSide side, double wantX, double wantY, double wantHeading)
+        {
+            double x = 10, y = 2, heading = 20;
+            Func<double, double, string> pol = (px, py) => FormattableString.Invariant(
+                $"(pol {Math.Sqrt((px - x) * (px - x) + (py - y) * (py - y))} {Math.Atan2(py - y, px - x) * 180 / Math.PI - heading} 0)");
+            string see = "(See (G2R " + pol(15, -1.05) + ") (L " + pol(15, -10) + " " + pol(15, 10) + "))";
+            PerceptorState state = PerceptorState.Parse(see, new NaoBody(0), "GalleVik", null);
+            Localizer localizer = new Localizer();
+            for (int i = 0; i < 30; i++)
+            {
+                localizer.localize(state, 0, PlayerAction.Idle, side, 0);
+            }
+
+            Assert.InRange(localizer.Position.X - wantX, -0.01, 0.01);
+            Assert.InRange(localizer.Position.Y - wantY, -0.01, 0.01);
+            Assert.InRange(localizer.Orientation2 - wantHeading * Math.PI / 180, -0.001, 0.001);
         }
 
         // Role assignment: the attacker vote goes to the teammate nearest the ball, and one that is
