@@ -1790,25 +1790,25 @@ namespace GalleVik
             if (Ix1 != 100 && Iy1 != -100)
             {
                 v = Math.Pow(Ix1 - me.X, 2) + Math.Pow(Iy1 - me.Y, 2);
-                vx1 = (double)Math.Sqrt(v);
+                vx1 = Math.Sqrt(v);
                 v = Math.Pow(Ix1 - ball.X, 2) + Math.Pow(Iy1 - ball.Y, 2);
             }
             if (Ix2 != 100 && Iy2 != -100)
             {
                 v = Math.Pow(Ix2 - me.X, 2) + Math.Pow(Iy2 - me.Y, 2);
-                vx2 = (double)Math.Sqrt(v);
+                vx2 = Math.Sqrt(v);
                 v = Math.Pow(Ix2 - ball.X, 2) + Math.Pow(Iy2 - ball.Y, 2);
             }
             if (Ix3 != 100 && Iy3 != -100)
             {
                 v = Math.Pow(Ix3 - me.X, 2) + Math.Pow(Iy3 - me.Y, 2);
-                vx3 = (double)Math.Sqrt(v);
+                vx3 = Math.Sqrt(v);
                 v = Math.Pow(Ix3 - ball.X, 2) + Math.Pow(Iy3 - ball.Y, 2);
             }
             if (Ix4 != 100 && Iy4 != -100)
             {
                 v = Math.Pow(Ix4 - me.X, 2) + Math.Pow(Iy4 - me.Y, 2);
-                vx4 = (double)Math.Sqrt(v);
+                vx4 = Math.Sqrt(v);
                 v = Math.Pow(Ix4 - ball.X, 2) + Math.Pow(Iy4 - ball.Y, 2);
             }
             // The pairs are tried in a fixed order, and the first pair where both directions have
@@ -2109,25 +2109,25 @@ namespace GalleVik
             if (Ix1 != 100 && Iy1 != -100)
             {
                 v = Math.Pow(Ix1 - homePos.X, 2) + Math.Pow(Iy1 - homePos.Y, 2);
-                vx1 = (double)Math.Sqrt(v);
+                vx1 = Math.Sqrt(v);
                 v = Math.Pow(Ix1 - ball.X, 2) + Math.Pow(Iy1 - ball.Y, 2);
             }
             if (Ix2 != 100 && Iy2 != -100)
             {
                 v = Math.Pow(Ix2 - homePos.X, 2) + Math.Pow(Iy2 - homePos.Y, 2);
-                vx2 = (double)Math.Sqrt(v);
+                vx2 = Math.Sqrt(v);
                 v = Math.Pow(Ix2 - ball.X, 2) + Math.Pow(Iy2 - ball.Y, 2);
             }
             if (Ix3 != 100 && Iy3 != -100)
             {
                 v = Math.Pow(Ix3 - homePos.X, 2) + Math.Pow(Iy3 - homePos.Y, 2);
-                vx3 = (double)Math.Sqrt(v);
+                vx3 = Math.Sqrt(v);
                 v = Math.Pow(Ix3 - ball.X, 2) + Math.Pow(Iy3 - ball.Y, 2);
             }
             if (Ix4 != 100 && Iy4 != -100)
             {
                 v = Math.Pow(Ix4 - homePos.X, 2) + Math.Pow(Iy4 - homePos.Y, 2);
-                vx4 = (double)Math.Sqrt(v);
+                vx4 = Math.Sqrt(v);
                 v = Math.Pow(Ix4 - ball.X, 2) + Math.Pow(Iy4 - ball.Y, 2);
             }
             if (vx1 != 0 && vx2 != 0)

@@ -42,26 +42,26 @@ namespace GalleVik
                 }
                 // Column order in each row is left arm 0-3, right arm 4-7, left leg 8-13, right
                 // leg 14-19. The mirrored methods below rely on this layout.
-                HingeControlFunctions.MoveToWithGain(Body.LAJ1, Angle.FromDegrees((double)Data.dataKick[suppCounter, 0]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LAJ2, Angle.FromDegrees((double)Data.dataKick[suppCounter, 1]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LAJ3, Angle.FromDegrees((double)Data.dataKick[suppCounter, 2]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LAJ4, Angle.FromDegrees((double)Data.dataKick[suppCounter, 3]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RAJ1, Angle.FromDegrees((double)Data.dataKick[suppCounter, 4]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RAJ2, Angle.FromDegrees((double)Data.dataKick[suppCounter, 5]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RAJ3, Angle.FromDegrees((double)Data.dataKick[suppCounter, 6]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RAJ4, Angle.FromDegrees((double)Data.dataKick[suppCounter, 7]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ1, Angle.FromDegrees((double)Data.dataKick[suppCounter, 8]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ2, Angle.FromDegrees((double)Data.dataKick[suppCounter, 9]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ3, Angle.FromDegrees((double)Data.dataKick[suppCounter, 10]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ4, Angle.FromDegrees((double)Data.dataKick[suppCounter, 11]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ5, Angle.FromDegrees((double)Data.dataKick[suppCounter, 12]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ6, Angle.FromDegrees((double)Data.dataKick[suppCounter, 13]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ1, Angle.FromDegrees((double)Data.dataKick[suppCounter, 14]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ2, Angle.FromDegrees((double)Data.dataKick[suppCounter, 15]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ3, Angle.FromDegrees((double)Data.dataKick[suppCounter, 16]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ4, Angle.FromDegrees((double)Data.dataKick[suppCounter, 17]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ5, Angle.FromDegrees((double)Data.dataKick[suppCounter, 18]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ6, Angle.FromDegrees((double)Data.dataKick[suppCounter, 19]), 1.5 * (double)gain);
+                HingeControlFunctions.MoveToWithGain(Body.LAJ1, Angle.FromDegrees(Data.dataKick[suppCounter, 0]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LAJ2, Angle.FromDegrees(Data.dataKick[suppCounter, 1]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LAJ3, Angle.FromDegrees(Data.dataKick[suppCounter, 2]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LAJ4, Angle.FromDegrees(Data.dataKick[suppCounter, 3]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RAJ1, Angle.FromDegrees(Data.dataKick[suppCounter, 4]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RAJ2, Angle.FromDegrees(Data.dataKick[suppCounter, 5]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RAJ3, Angle.FromDegrees(Data.dataKick[suppCounter, 6]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RAJ4, Angle.FromDegrees(Data.dataKick[suppCounter, 7]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ1, Angle.FromDegrees(Data.dataKick[suppCounter, 8]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ2, Angle.FromDegrees(Data.dataKick[suppCounter, 9]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ3, Angle.FromDegrees(Data.dataKick[suppCounter, 10]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ4, Angle.FromDegrees(Data.dataKick[suppCounter, 11]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ5, Angle.FromDegrees(Data.dataKick[suppCounter, 12]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ6, Angle.FromDegrees(Data.dataKick[suppCounter, 13]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ1, Angle.FromDegrees(Data.dataKick[suppCounter, 14]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ2, Angle.FromDegrees(Data.dataKick[suppCounter, 15]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ3, Angle.FromDegrees(Data.dataKick[suppCounter, 16]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ4, Angle.FromDegrees(Data.dataKick[suppCounter, 17]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ5, Angle.FromDegrees(Data.dataKick[suppCounter, 18]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ6, Angle.FromDegrees(Data.dataKick[suppCounter, 19]), 1.5 * gain);
             }
             // Settles back toward the walking posture for 42 ticks before the kick reports
             // completion.
@@ -100,28 +100,28 @@ namespace GalleVik
                 }
                 // Sides are swapped relative to the table. Columns 0-3 drive the right arm, 4-7
                 // the left arm, 8-13 the right leg and 14-19 the left leg.
-                HingeControlFunctions.MoveToWithGain(Body.RAJ1, Angle.FromDegrees((double)Data.dataKick[suppCounter, 0]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RAJ2, Angle.FromDegrees((double)Data.dataKick[suppCounter, 1]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RAJ3, Angle.FromDegrees((double)Data.dataKick[suppCounter, 2]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RAJ4, Angle.FromDegrees((double)Data.dataKick[suppCounter, 3]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LAJ1, Angle.FromDegrees((double)Data.dataKick[suppCounter, 4]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LAJ2, Angle.FromDegrees((double)Data.dataKick[suppCounter, 5]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LAJ3, Angle.FromDegrees((double)Data.dataKick[suppCounter, 6]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LAJ4, Angle.FromDegrees((double)Data.dataKick[suppCounter, 7]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ1, Angle.FromDegrees((double)Data.dataKick[suppCounter, 8]), 1.5 * (double)gain);
+                HingeControlFunctions.MoveToWithGain(Body.RAJ1, Angle.FromDegrees(Data.dataKick[suppCounter, 0]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RAJ2, Angle.FromDegrees(Data.dataKick[suppCounter, 1]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RAJ3, Angle.FromDegrees(Data.dataKick[suppCounter, 2]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RAJ4, Angle.FromDegrees(Data.dataKick[suppCounter, 3]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LAJ1, Angle.FromDegrees(Data.dataKick[suppCounter, 4]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LAJ2, Angle.FromDegrees(Data.dataKick[suppCounter, 5]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LAJ3, Angle.FromDegrees(Data.dataKick[suppCounter, 6]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LAJ4, Angle.FromDegrees(Data.dataKick[suppCounter, 7]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ1, Angle.FromDegrees(Data.dataKick[suppCounter, 8]), 1.5 * gain);
                 // Only the second and sixth joint of each leg are negated when mirroring. The
                 // other leg joints and all arm joints take the table value unchanged.
-                HingeControlFunctions.MoveToWithGain(Body.RLJ2, Angle.FromDegrees((double)Data.dataKick[suppCounter, 9] * -1), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ3, Angle.FromDegrees((double)Data.dataKick[suppCounter, 10]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ4, Angle.FromDegrees((double)Data.dataKick[suppCounter, 11]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ5, Angle.FromDegrees((double)Data.dataKick[suppCounter, 12]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ6, Angle.FromDegrees((double)Data.dataKick[suppCounter, 13] * -1), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ1, Angle.FromDegrees((double)Data.dataKick[suppCounter, 14]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ2, Angle.FromDegrees((double)Data.dataKick[suppCounter, 15] * -1), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ3, Angle.FromDegrees((double)Data.dataKick[suppCounter, 16]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ4, Angle.FromDegrees((double)Data.dataKick[suppCounter, 17]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ5, Angle.FromDegrees((double)Data.dataKick[suppCounter, 18]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ6, Angle.FromDegrees((double)Data.dataKick[suppCounter, 19] * -1), 1.5 * (double)gain);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ2, Angle.FromDegrees(Data.dataKick[suppCounter, 9] * -1), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ3, Angle.FromDegrees(Data.dataKick[suppCounter, 10]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ4, Angle.FromDegrees(Data.dataKick[suppCounter, 11]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ5, Angle.FromDegrees(Data.dataKick[suppCounter, 12]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ6, Angle.FromDegrees(Data.dataKick[suppCounter, 13] * -1), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ1, Angle.FromDegrees(Data.dataKick[suppCounter, 14]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ2, Angle.FromDegrees(Data.dataKick[suppCounter, 15] * -1), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ3, Angle.FromDegrees(Data.dataKick[suppCounter, 16]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ4, Angle.FromDegrees(Data.dataKick[suppCounter, 17]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ5, Angle.FromDegrees(Data.dataKick[suppCounter, 18]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ6, Angle.FromDegrees(Data.dataKick[suppCounter, 19] * -1), 1.5 * gain);
             }
             if (counter >= 88 && counter < 130)
             {
@@ -164,26 +164,26 @@ namespace GalleVik
                 {
                     gain = 10;
                 }
-                HingeControlFunctions.MoveToWithGain(Body.LAJ1, Angle.FromDegrees((double)Data.dataKick[suppCounter, 0]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LAJ2, Angle.FromDegrees((double)Data.dataKick[suppCounter, 1]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LAJ3, Angle.FromDegrees((double)Data.dataKick[suppCounter, 2]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LAJ4, Angle.FromDegrees((double)Data.dataKick[suppCounter, 3]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RAJ1, Angle.FromDegrees((double)Data.dataKick[suppCounter, 4]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RAJ2, Angle.FromDegrees((double)Data.dataKick[suppCounter, 5]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RAJ3, Angle.FromDegrees((double)Data.dataKick[suppCounter, 6]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RAJ4, Angle.FromDegrees((double)Data.dataKick[suppCounter, 7]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ1, Angle.FromDegrees((double)Data.dataKick[suppCounter, 8]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ2, Angle.FromDegrees((double)Data.dataKick[suppCounter, 9]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ3, Angle.FromDegrees((double)Data.dataKick[suppCounter, 10]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ4, Angle.FromDegrees((double)Data.dataKick[suppCounter, 11]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ5, Angle.FromDegrees((double)Data.dataKick[suppCounter, 12]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ6, Angle.FromDegrees((double)Data.dataKick[suppCounter, 13]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ1, Angle.FromDegrees((double)Data.dataKick[suppCounter, 14]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ2, Angle.FromDegrees((double)Data.dataKick[suppCounter, 15]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ3, Angle.FromDegrees((double)Data.dataKick[suppCounter, 16]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ4, Angle.FromDegrees((double)Data.dataKick[suppCounter, 17]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ5, Angle.FromDegrees((double)Data.dataKick[suppCounter, 18]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ6, Angle.FromDegrees((double)Data.dataKick[suppCounter, 19]), 1.5 * (double)gain);
+                HingeControlFunctions.MoveToWithGain(Body.LAJ1, Angle.FromDegrees(Data.dataKick[suppCounter, 0]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LAJ2, Angle.FromDegrees(Data.dataKick[suppCounter, 1]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LAJ3, Angle.FromDegrees(Data.dataKick[suppCounter, 2]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LAJ4, Angle.FromDegrees(Data.dataKick[suppCounter, 3]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RAJ1, Angle.FromDegrees(Data.dataKick[suppCounter, 4]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RAJ2, Angle.FromDegrees(Data.dataKick[suppCounter, 5]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RAJ3, Angle.FromDegrees(Data.dataKick[suppCounter, 6]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RAJ4, Angle.FromDegrees(Data.dataKick[suppCounter, 7]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ1, Angle.FromDegrees(Data.dataKick[suppCounter, 8]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ2, Angle.FromDegrees(Data.dataKick[suppCounter, 9]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ3, Angle.FromDegrees(Data.dataKick[suppCounter, 10]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ4, Angle.FromDegrees(Data.dataKick[suppCounter, 11]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ5, Angle.FromDegrees(Data.dataKick[suppCounter, 12]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ6, Angle.FromDegrees(Data.dataKick[suppCounter, 13]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ1, Angle.FromDegrees(Data.dataKick[suppCounter, 14]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ2, Angle.FromDegrees(Data.dataKick[suppCounter, 15]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ3, Angle.FromDegrees(Data.dataKick[suppCounter, 16]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ4, Angle.FromDegrees(Data.dataKick[suppCounter, 17]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ5, Angle.FromDegrees(Data.dataKick[suppCounter, 18]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ6, Angle.FromDegrees(Data.dataKick[suppCounter, 19]), 1.5 * gain);
             }
 
             return ActionStatus.Executing;
@@ -216,26 +216,26 @@ namespace GalleVik
                 }
                 // Columns 0-3 go to the right arm, 4-7 to the left arm, 8-13 to the right leg and
                 // 14-19 to the left leg. Leg joints 2 and 6 are negated, as in kickLeftDelta3D.
-                HingeControlFunctions.MoveToWithGain(Body.RAJ1, Angle.FromDegrees((double)Data.dataKick[suppCounter, 0]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RAJ2, Angle.FromDegrees((double)Data.dataKick[suppCounter, 1]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RAJ3, Angle.FromDegrees((double)Data.dataKick[suppCounter, 2]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RAJ4, Angle.FromDegrees((double)Data.dataKick[suppCounter, 3]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LAJ1, Angle.FromDegrees((double)Data.dataKick[suppCounter, 4]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LAJ2, Angle.FromDegrees((double)Data.dataKick[suppCounter, 5]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LAJ3, Angle.FromDegrees((double)Data.dataKick[suppCounter, 6]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LAJ4, Angle.FromDegrees((double)Data.dataKick[suppCounter, 7]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ1, Angle.FromDegrees((double)Data.dataKick[suppCounter, 8]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ2, Angle.FromDegrees((double)Data.dataKick[suppCounter, 9] * -1), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ3, Angle.FromDegrees((double)Data.dataKick[suppCounter, 10]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ4, Angle.FromDegrees((double)Data.dataKick[suppCounter, 11]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ5, Angle.FromDegrees((double)Data.dataKick[suppCounter, 12]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ6, Angle.FromDegrees((double)Data.dataKick[suppCounter, 13] * -1), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ1, Angle.FromDegrees((double)Data.dataKick[suppCounter, 14]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ2, Angle.FromDegrees((double)Data.dataKick[suppCounter, 15] * -1), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ3, Angle.FromDegrees((double)Data.dataKick[suppCounter, 16]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ4, Angle.FromDegrees((double)Data.dataKick[suppCounter, 17]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ5, Angle.FromDegrees((double)Data.dataKick[suppCounter, 18]), 1.5 * (double)gain);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ6, Angle.FromDegrees((double)Data.dataKick[suppCounter, 19] * -1), 1.5 * (double)gain);
+                HingeControlFunctions.MoveToWithGain(Body.RAJ1, Angle.FromDegrees(Data.dataKick[suppCounter, 0]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RAJ2, Angle.FromDegrees(Data.dataKick[suppCounter, 1]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RAJ3, Angle.FromDegrees(Data.dataKick[suppCounter, 2]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RAJ4, Angle.FromDegrees(Data.dataKick[suppCounter, 3]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LAJ1, Angle.FromDegrees(Data.dataKick[suppCounter, 4]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LAJ2, Angle.FromDegrees(Data.dataKick[suppCounter, 5]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LAJ3, Angle.FromDegrees(Data.dataKick[suppCounter, 6]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LAJ4, Angle.FromDegrees(Data.dataKick[suppCounter, 7]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ1, Angle.FromDegrees(Data.dataKick[suppCounter, 8]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ2, Angle.FromDegrees(Data.dataKick[suppCounter, 9] * -1), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ3, Angle.FromDegrees(Data.dataKick[suppCounter, 10]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ4, Angle.FromDegrees(Data.dataKick[suppCounter, 11]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ5, Angle.FromDegrees(Data.dataKick[suppCounter, 12]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ6, Angle.FromDegrees(Data.dataKick[suppCounter, 13] * -1), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ1, Angle.FromDegrees(Data.dataKick[suppCounter, 14]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ2, Angle.FromDegrees(Data.dataKick[suppCounter, 15] * -1), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ3, Angle.FromDegrees(Data.dataKick[suppCounter, 16]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ4, Angle.FromDegrees(Data.dataKick[suppCounter, 17]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ5, Angle.FromDegrees(Data.dataKick[suppCounter, 18]), 1.5 * gain);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ6, Angle.FromDegrees(Data.dataKick[suppCounter, 19] * -1), 1.5 * gain);
             }
             return ActionStatus.Executing;
         }

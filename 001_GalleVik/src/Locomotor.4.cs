@@ -300,25 +300,25 @@ namespace GalleVik
 					}
 					//*********************************************
 					
-					Z = I = (double)parameter[0];
-					X = L = (double)parameter[1];
-					Y = -(double)parameter[2];
-					P = (double)parameter[2];
+					Z = I = parameter[0];
+					X = L = parameter[1];
+					Y = -parameter[2];
+					P = parameter[2];
 
-					z_torso = (double)parameter[0];
-					y_shift = (double)parameter[3];
+					z_torso = parameter[0];
+					y_shift = parameter[3];
 					
 					// k = sqrt(g / torso height) with g in mm/s² and z_torso in mm. parameter[0]
 					// must stay negative or the root is NaN; for -182.67 it gives about 7.33.
 					k = Math.Sqrt(9806.65/-z_torso);
 					
-					fg = (double)parameter[4];
+					fg = parameter[4];
 					// fg and fs are fractions of the step cycle and must stay at or below 1 so fa
 					// and fm are not negative.
 					fa = 1.0-fg;
-					fs = parameter[4]+(double)parameter[5];
+					fs = parameter[4]+parameter[5];
 					fm = 1.0-fs;
-					x_offset = (double)parameter[11];
+					x_offset = parameter[11];
 					x_factor = parameter[1];
 					
 					if (rotate)
@@ -327,8 +327,8 @@ namespace GalleVik
 						{// Cos is used to get the target travel distance predominantly in the direction of the target
 							// Half stride: the Cos and Sin split the step into forward and
 							// sideways parts along the target heading.
-							x_off = (10.0/20.0) * (double)parameter[6]/1.3 * Math.Cos(radianstoMove) * 1000.0; //mag is dependant on target distance
-							y_off = (10.0/20.0) * (double)parameter[7] * Math.Sin(radianstoMove) * 1000.0;
+							x_off = (10.0/20.0) * parameter[6]/1.3 * Math.Cos(radianstoMove) * 1000.0; //mag is dependant on target distance
+							y_off = (10.0/20.0) * parameter[7] * Math.Sin(radianstoMove) * 1000.0;
 						}
 						else
 						{
@@ -336,13 +336,13 @@ namespace GalleVik
 							{
 								// FWcounter/10 is integer division, so it is 0 below 10 and Max
 								// always picks 0.7.
-								x_off = Math.Max(FWcounter/10,0.7) * (double)parameter[6]/1.3 * Math.Cos(radianstoMove) * 1000.0; //mag is dependant on target distance
-								y_off = (10.0/20.0) * (double)parameter[7] * Math.Sin(radianstoMove) * 1000.0;
+								x_off = Math.Max(FWcounter/10,0.7) * parameter[6]/1.3 * Math.Cos(radianstoMove) * 1000.0; //mag is dependant on target distance
+								y_off = (10.0/20.0) * parameter[7] * Math.Sin(radianstoMove) * 1000.0;
 							}
 							else
 							{
-								x_off = (double)parameter[6]/1.3 * Math.Cos(radianstoMove) * 1000.0; //mag is dependant on target distance
-								y_off = (double)parameter[7] * Math.Sin(radianstoMove) * 1000.0;
+								x_off = parameter[6]/1.3 * Math.Cos(radianstoMove) * 1000.0; //mag is dependant on target distance
+								y_off = parameter[7] * Math.Sin(radianstoMove) * 1000.0;
 							}
 
 						}
@@ -351,12 +351,12 @@ namespace GalleVik
 					{
 						if (slowDown)
 						{// Cos is used to get the target travel distance predominantly in the direction of the target
-							x_off = (10.0/20.0) * (double)parameter[6]/1.3 * Math.Cos(radianstoMove) * 1000.0; //mag is dependant on target distance
-							y_off = (10.0/20.0) * (double)parameter[7] * Math.Sin(radianstoMove) * 1000.0;
+							x_off = (10.0/20.0) * parameter[6]/1.3 * Math.Cos(radianstoMove) * 1000.0; //mag is dependant on target distance
+							y_off = (10.0/20.0) * parameter[7] * Math.Sin(radianstoMove) * 1000.0;
 						}
 						else if (ballinzone && player.ballpos.Value.X < 14 && ((player.ballpos.Value.X > 12) || (localizer.Orientation2 > 100*(Math.PI/180.0) && localizer.Orientation2 < 260*(Math.PI/180.0))))
 						{
-							x_off = -((double)parameter[6]/1.3) * 1000.0; //mag is dependant on target distance
+							x_off = -(parameter[6]/1.3) * 1000.0; //mag is dependant on target distance
 							y_off = 0;
 						}
 						else if (Math.Abs(deltaRad) > 40 * (Math.PI/180) && (player.ballPolar != null || HelioPlayerPosition.Goal != player.Role)  && Math.Abs(prevAngle) < 2.6 && Math.Abs(radianstoMove) < 2.6)
@@ -372,20 +372,20 @@ namespace GalleVik
 								radianstoMove = prevAngle - (50 * (Math.PI/180));
 							}
 							
-							x_off = (double)parameter[6]/3.0 * Math.Cos(radianstoMove) * 1000.0; //mag is dependant on target distance
-							y_off = (double)parameter[7]/3.0 * Math.Sin(radianstoMove) * 1000.0;
+							x_off = parameter[6]/3.0 * Math.Cos(radianstoMove) * 1000.0; //mag is dependant on target distance
+							y_off = parameter[7]/3.0 * Math.Sin(radianstoMove) * 1000.0;
 							// Slower gain while the step is cut to one third.
-							globalSpeed = (double)parameter[10]-5;
+							globalSpeed = parameter[10]-5;
 						}
 						else if (player.ballPolar != null && player.ballPolar.Value.Distance <= 0.25 && Math.Abs(radianstoMove) > 1.2 && Math.Abs(radianstoMove) < 1.8)
 						{
-							x_off = (double)parameter[6]/1.3 * Math.Cos(radianstoMove) * 1000.0; //mag is dependant on target distance
-							y_off = 1.5 * (double)parameter[7] * Math.Sin(radianstoMove) * 1000.0;
+							x_off = parameter[6]/1.3 * Math.Cos(radianstoMove) * 1000.0; //mag is dependant on target distance
+							y_off = 1.5 * parameter[7] * Math.Sin(radianstoMove) * 1000.0;
 						}
 						else
 						{
-							x_off = (double)parameter[6]/1.3 * Math.Cos(radianstoMove) * 1000.0; //mag is dependant on target distance
-							y_off = (double)parameter[7] * Math.Sin(radianstoMove) * 1000.0;
+							x_off = parameter[6]/1.3 * Math.Cos(radianstoMove) * 1000.0; //mag is dependant on target distance
+							y_off = parameter[7] * Math.Sin(radianstoMove) * 1000.0;
 						}
 					}
 					
@@ -415,7 +415,7 @@ namespace GalleVik
 							if (Math.Abs(radianstoMove) > 45 * (Math.PI / 180.0) && Math.Abs(radianstoMove) < 135*(Math.PI/180.0))
 							{
 								x_off = Math.Abs(x_off);
-								y_off = (-1*(double)parameter[7]*1000.0);
+								y_off = (-1*parameter[7]*1000.0);
 							}
 							else if (x_off < 0)
 							{
@@ -424,7 +424,7 @@ namespace GalleVik
 							}
 							else
 							{
-								x_off = (double)parameter[6]/1.3 * 1000;
+								x_off = parameter[6]/1.3 * 1000;
 								y_off = -(Math.Abs(y_off)/2.0);
 							}
 
@@ -445,7 +445,7 @@ namespace GalleVik
 							if (Math.Abs(radianstoMove) > 45 * (Math.PI / 180) && Math.Abs(radianstoMove) < 135*(Math.PI/180))
 							{
 								x_off = Math.Abs(x_off);
-								y_off = (-1*(double)parameter[7]*1000.0);
+								y_off = (-1*parameter[7]*1000.0);
 							}
 							else if (x_off < 0)
 							{
@@ -454,7 +454,7 @@ namespace GalleVik
 							}
 							else
 							{
-								x_off = (double)parameter[6]/1.3 * 1000.0;
+								x_off = parameter[6]/1.3 * 1000.0;
 								y_off = -(Math.Abs(y_off)/2.0);
 							}
 

@@ -2121,34 +2121,34 @@ namespace GalleVik
             if (intersectx_a != 100 && intersecty_a != -100)
             {
                 double intdistSqr_a = Math.Pow(intersectx_a - me.X, 2) + Math.Pow(intersecty_a - me.Y, 2);
-                distSqr_a = (double)Math.Sqrt(intdistSqr_a);
+                distSqr_a = Math.Sqrt(intdistSqr_a);
 
                 double ballintdistSqr_a = Math.Pow(intersectx_a - ball.X, 2) + Math.Pow(intersecty_a - ball.Y, 2);
-                ballintdist_a = (double)Math.Sqrt(ballintdistSqr_a);
+                ballintdist_a = Math.Sqrt(ballintdistSqr_a);
             }
             if (intersectx_b != 100 && intersecty_b != -100)
             {
                 double intdistSqr_b = Math.Pow(intersectx_b - me.X, 2) + Math.Pow(intersecty_b - me.Y, 2);
-                distSqr_b = (double)Math.Sqrt(intdistSqr_b);
+                distSqr_b = Math.Sqrt(intdistSqr_b);
 
                 double ballintdistSqr_b = Math.Pow(intersectx_b - ball.X, 2) + Math.Pow(intersecty_b - ball.Y, 2);
-                ballintdist_b = (double)Math.Sqrt(ballintdistSqr_b);
+                ballintdist_b = Math.Sqrt(ballintdistSqr_b);
             }
             if (intersectx_c != 100 && intersecty_c != -100)
             {
                 double intdistSqr_c = Math.Pow(intersectx_c - me.X, 2) + Math.Pow(intersecty_c - me.Y, 2);
-                distSqr_c = (double)Math.Sqrt(intdistSqr_c);
+                distSqr_c = Math.Sqrt(intdistSqr_c);
 
                 double ballintdistSqr_c = Math.Pow(intersectx_c - ball.X, 2) + Math.Pow(intersecty_c - ball.Y, 2);
-                ballintdist_c = (double)Math.Sqrt(ballintdistSqr_c);
+                ballintdist_c = Math.Sqrt(ballintdistSqr_c);
             }
             if (intersectx_d != 100 && intersecty_d != -100)
             {
                 double intdistSqr_d = Math.Pow(intersectx_d - me.X, 2) + Math.Pow(intersecty_d - me.Y, 2);
-                distSqr_d = (double)Math.Sqrt(intdistSqr_d);
+                distSqr_d = Math.Sqrt(intdistSqr_d);
 
                 double ballintdistSqr_d = Math.Pow(intersectx_d - ball.X, 2) + Math.Pow(intersecty_d - ball.Y, 2);
-                ballintdist_d = (double)Math.Sqrt(ballintdistSqr_d);
+                ballintdist_d = Math.Sqrt(ballintdistSqr_d);
             }
 
             // A zero distance means "no usable crossing". The first pair with both distances
@@ -2543,34 +2543,34 @@ namespace GalleVik
             if (intersectx_a != 100 && intersecty_a != -100)
             {
                 distSqr_a = Math.Pow(intersectx_a - homePos.X, 2) + Math.Pow(intersecty_a - homePos.Y, 2);
-                dist_a = (double)Math.Sqrt(distSqr_a);
+                dist_a = Math.Sqrt(distSqr_a);
 
                 double ballintdistSqr_a = Math.Pow(intersectx_a - attacker.X, 2) + Math.Pow(intersecty_a - attacker.Y, 2);
-                ballintdist_a = (double)Math.Sqrt(ballintdistSqr_a);
+                ballintdist_a = Math.Sqrt(ballintdistSqr_a);
             }
             if (intersectx_b != 100 && intersecty_b != -100)
             {
                 distSqr_b = Math.Pow(intersectx_b - homePos.X, 2) + Math.Pow(intersecty_b - homePos.Y, 2);
-                dist_b = (double)Math.Sqrt(distSqr_b);
+                dist_b = Math.Sqrt(distSqr_b);
 
                 double ballintdistSqr_b = Math.Pow(intersectx_b - attacker.X, 2) + Math.Pow(intersecty_b - attacker.Y, 2);
-                ballintdist_b = (double)Math.Sqrt(ballintdistSqr_b);
+                ballintdist_b = Math.Sqrt(ballintdistSqr_b);
             }
             if (intersectx_c != 100 && intersecty_c != -100)
             {
                 distSqr_c = Math.Pow(intersectx_c - homePos.X, 2) + Math.Pow(intersecty_c - homePos.Y, 2);
-                dist_c = (double)Math.Sqrt(distSqr_c);
+                dist_c = Math.Sqrt(distSqr_c);
 
                 double ballintdistSqr_c = Math.Pow(intersectx_c - attacker.X, 2) + Math.Pow(intersecty_c - attacker.Y, 2);
-                ballintdist_c = (double)Math.Sqrt(ballintdistSqr_c);
+                ballintdist_c = Math.Sqrt(ballintdistSqr_c);
             }
             if (intersectx_d != 100 && intersecty_d != -100)
             {
                 distSqr_d = Math.Pow(intersectx_d - homePos.X, 2) + Math.Pow(intersecty_d - homePos.Y, 2);
-                dist_d = (double)Math.Sqrt(distSqr_d);
+                dist_d = Math.Sqrt(distSqr_d);
 
                 double ballintdistSqr_d = Math.Pow(intersectx_d - attacker.X, 2) + Math.Pow(intersecty_d - attacker.Y, 2);
-                ballintdist_d = (double)Math.Sqrt(ballintdistSqr_d);
+                ballintdist_d = Math.Sqrt(ballintdistSqr_d);
             }
 
             if (distSqr_a != 0 && distSqr_b != 0)

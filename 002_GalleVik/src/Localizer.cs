@@ -1025,17 +1025,17 @@ namespace GalleVik
                         // polar to robot-relative Cartesian, so they can be compared in one frame.
                         if (landmarkPresent[0])
                         {
-                            x1 = (double)landmarkLocation[0, 0];
-                            y1 = (double)landmarkLocation[0, 1];
-                            double land1x = landmarkData[0, 0] * Math.Cos((double)landmarkData[0, 1]);
-                            double land1y = landmarkData[0, 0] * Math.Sin((double)landmarkData[0, 1]);
+                            x1 = landmarkLocation[0, 0];
+                            y1 = landmarkLocation[0, 1];
+                            double land1x = landmarkData[0, 0] * Math.Cos(landmarkData[0, 1]);
+                            double land1y = landmarkData[0, 0] * Math.Sin(landmarkData[0, 1]);
                             Console.Write("Landmark 0 == ");
                             foreach (VisibleLine a in state.VisibleLines)
                             {
-                                x1_line = a.End1.Distance * Math.Cos((double)a.End1.Theta.Radians);
-                                y1_line = a.End1.Distance * Math.Sin((double)a.End1.Theta.Radians);
-                                x2_line = a.End2.Distance * Math.Cos((double)a.End2.Theta.Radians);
-                                y2_line = a.End2.Distance * Math.Sin((double)a.End2.Theta.Radians);
+                                x1_line = a.End1.Distance * Math.Cos(a.End1.Theta.Radians);
+                                y1_line = a.End1.Distance * Math.Sin(a.End1.Theta.Radians);
+                                x2_line = a.End2.Distance * Math.Cos(a.End2.Theta.Radians);
+                                y2_line = a.End2.Distance * Math.Sin(a.End2.Theta.Radians);
                                 // Collinearity test: the landmark lies on the line when the
                                 // parametric fractions along X and along Y agree within 0.25. A
                                 // line parallel to either axis in robot coordinates divides by
@@ -1094,17 +1094,17 @@ namespace GalleVik
                         // Goal post 1, handled the same way as post 0.
                         if (landmarkPresent[1])
                         {
-                            x1 = (double)landmarkLocation[1, 0];
-                            y1 = (double)landmarkLocation[1, 1];
-                            double land1x = landmarkData[1, 0] * Math.Cos((double)landmarkData[1, 1]);
-                            double land1y = landmarkData[1, 0] * Math.Sin((double)landmarkData[1, 1]);
+                            x1 = landmarkLocation[1, 0];
+                            y1 = landmarkLocation[1, 1];
+                            double land1x = landmarkData[1, 0] * Math.Cos(landmarkData[1, 1]);
+                            double land1y = landmarkData[1, 0] * Math.Sin(landmarkData[1, 1]);
                             Console.Write("Landmark 1 == ");
                             foreach (VisibleLine a in state.VisibleLines)
                             {
-                                x1_line = a.End1.Distance * Math.Cos((double)a.End1.Theta.Radians);
-                                y1_line = a.End1.Distance * Math.Sin((double)a.End1.Theta.Radians);
-                                x2_line = a.End2.Distance * Math.Cos((double)a.End2.Theta.Radians);
-                                y2_line = a.End2.Distance * Math.Sin((double)a.End2.Theta.Radians);
+                                x1_line = a.End1.Distance * Math.Cos(a.End1.Theta.Radians);
+                                y1_line = a.End1.Distance * Math.Sin(a.End1.Theta.Radians);
+                                x2_line = a.End2.Distance * Math.Cos(a.End2.Theta.Radians);
+                                y2_line = a.End2.Distance * Math.Sin(a.End2.Theta.Radians);
                                 if (Math.Abs((land1x - x1_line) / (x2_line - x1_line) - (land1y - y1_line) / (y2_line - y1_line)) < .25)
                                 {
                                     dist1 = Math.Sqrt(Math.Pow(land1x - x1_line, 2) + Math.Pow(land1y - y1_line, 2));
@@ -1150,20 +1150,20 @@ namespace GalleVik
                         // end is then taken as the second known point.
                         if (landmarkPresent[2])
                         {
-                            x1 = (double)landmarkLocation[2, 0];
-                            y1 = (double)landmarkLocation[2, 1];
-                            double land1x = landmarkData[2, 0] * Math.Cos((double)landmarkData[2, 1]);
-                            double land1y = landmarkData[2, 0] * Math.Sin((double)landmarkData[2, 1]);
+                            x1 = landmarkLocation[2, 0];
+                            y1 = landmarkLocation[2, 1];
+                            double land1x = landmarkData[2, 0] * Math.Cos(landmarkData[2, 1]);
+                            double land1y = landmarkData[2, 0] * Math.Sin(landmarkData[2, 1]);
                             Console.Write("Landmark 2 == ");
                             foreach (VisibleLine a in state.VisibleLines)
                             {
-                                x1_line = a.End1.Distance * Math.Cos((double)a.End1.Theta.Radians);
-                                y1_line = a.End1.Distance * Math.Sin((double)a.End1.Theta.Radians);
-                                x2_line = a.End2.Distance * Math.Cos((double)a.End2.Theta.Radians);
-                                y2_line = a.End2.Distance * Math.Sin((double)a.End2.Theta.Radians);
+                                x1_line = a.End1.Distance * Math.Cos(a.End1.Theta.Radians);
+                                y1_line = a.End1.Distance * Math.Sin(a.End1.Theta.Radians);
+                                x2_line = a.End2.Distance * Math.Cos(a.End2.Theta.Radians);
+                                y2_line = a.End2.Distance * Math.Sin(a.End2.Theta.Radians);
                                 if (Math.Abs((land1x - x1_line) / (x2_line - x1_line) - (land1y - y1_line) / (y2_line - y1_line)) < .25)
                                 {
-                                    if (Math.Abs(a.End1.Distance - (double)landmarkData[2, 0]) < .25)
+                                    if (Math.Abs(a.End1.Distance - landmarkData[2, 0]) < .25)
                                     {
                                         
                                         // Distance from the flag to the opposite end of the line,
@@ -1191,14 +1191,14 @@ namespace GalleVik
                                             }
                                         }
                                     }
-                                    else if (Math.Abs(a.End2.Distance - (double)landmarkData[2, 0]) < .25)
+                                    else if (Math.Abs(a.End2.Distance - landmarkData[2, 0]) < .25)
                                     {
                                         // The flag matched End2, so the ends are swapped to reuse
                                         // the same distance formula with End1 as the far point.
-                                        x1_line = a.End2.Distance * Math.Cos((double)a.End2.Theta.Radians);
-                                        y1_line = a.End2.Distance * Math.Sin((double)a.End2.Theta.Radians);
-                                        x2_line = a.End1.Distance * Math.Cos((double)a.End1.Theta.Radians);
-                                        y2_line = a.End1.Distance * Math.Sin((double)a.End1.Theta.Radians);
+                                        x1_line = a.End2.Distance * Math.Cos(a.End2.Theta.Radians);
+                                        y1_line = a.End2.Distance * Math.Sin(a.End2.Theta.Radians);
+                                        x2_line = a.End1.Distance * Math.Cos(a.End1.Theta.Radians);
+                                        y2_line = a.End1.Distance * Math.Sin(a.End1.Theta.Radians);
                                         dist1 = Math.Sqrt(Math.Pow(land1x - x2_line, 2) + Math.Pow(land1y - y2_line, 2));
                                        
                                         if (dist1 < 17 && dist1 > .5 && a.End1.Distance < 17)
@@ -1262,20 +1262,20 @@ namespace GalleVik
                         // the goal line toward +Y.
                         if (landmarkPresent[3])
                         {
-                            x1 = (double)landmarkLocation[3, 0];
-                            y1 = (double)landmarkLocation[3, 1];
-                            double land1x = landmarkData[3, 0] * Math.Cos((double)landmarkData[3, 1]);
-                            double land1y = landmarkData[3, 0] * Math.Sin((double)landmarkData[3, 1]);
+                            x1 = landmarkLocation[3, 0];
+                            y1 = landmarkLocation[3, 1];
+                            double land1x = landmarkData[3, 0] * Math.Cos(landmarkData[3, 1]);
+                            double land1y = landmarkData[3, 0] * Math.Sin(landmarkData[3, 1]);
                             Console.Write("Landmark 3 == ");
                             foreach (VisibleLine a in state.VisibleLines)
                             {
-                                x1_line = a.End1.Distance * Math.Cos((double)a.End1.Theta.Radians);
-                                y1_line = a.End1.Distance * Math.Sin((double)a.End1.Theta.Radians);
-                                x2_line = a.End2.Distance * Math.Cos((double)a.End2.Theta.Radians);
-                                y2_line = a.End2.Distance * Math.Sin((double)a.End2.Theta.Radians);
+                                x1_line = a.End1.Distance * Math.Cos(a.End1.Theta.Radians);
+                                y1_line = a.End1.Distance * Math.Sin(a.End1.Theta.Radians);
+                                x2_line = a.End2.Distance * Math.Cos(a.End2.Theta.Radians);
+                                y2_line = a.End2.Distance * Math.Sin(a.End2.Theta.Radians);
                                 if (Math.Abs((land1x - x1_line) / (x2_line - x1_line) - (land1y - y1_line) / (y2_line - y1_line)) < .25)
                                 {
-                                    if (Math.Abs(a.End1.Distance - (double)landmarkData[3, 0]) < .25)
+                                    if (Math.Abs(a.End1.Distance - landmarkData[3, 0]) < .25)
                                     {
                                         dist1 = Math.Sqrt(Math.Pow(land1x - x2_line, 2) + Math.Pow(land1y - y2_line, 2));
                                         if (dist1 < 17 && dist1 >.5 && a.End2.Distance < 17)
@@ -1298,12 +1298,12 @@ namespace GalleVik
                                             }
                                         }
                                     }
-                                    else if (Math.Abs(a.End2.Distance - (double)landmarkData[3, 0]) < .25)
+                                    else if (Math.Abs(a.End2.Distance - landmarkData[3, 0]) < .25)
                                     {
-                                        x1_line = a.End2.Distance * Math.Cos((double)a.End2.Theta.Radians);
-                                        y1_line = a.End2.Distance * Math.Sin((double)a.End2.Theta.Radians);
-                                        x2_line = a.End1.Distance * Math.Cos((double)a.End1.Theta.Radians);
-                                        y2_line = a.End1.Distance * Math.Sin((double)a.End1.Theta.Radians);
+                                        x1_line = a.End2.Distance * Math.Cos(a.End2.Theta.Radians);
+                                        y1_line = a.End2.Distance * Math.Sin(a.End2.Theta.Radians);
+                                        x2_line = a.End1.Distance * Math.Cos(a.End1.Theta.Radians);
+                                        y2_line = a.End1.Distance * Math.Sin(a.End1.Theta.Radians);
                                         dist1 = Math.Sqrt(Math.Pow(land1x - x2_line, 2) + Math.Pow(land1y - y2_line, 2));
                                         if (dist1 < 17 && dist1 >.5 && a.End1.Distance < 17)
                                         {
@@ -1364,17 +1364,17 @@ namespace GalleVik
                         // flipped, because the −X goal line is seen from the opposite side.
                         if (landmarkPresent[4])
                         {
-                            x1 = (double)landmarkLocation[4, 0];
-                            y1 = (double)landmarkLocation[4, 1];
-                             double land1x = landmarkData[4, 0] * Math.Cos((double)landmarkData[4, 1]);
-                            double land1y = landmarkData[4, 0] * Math.Sin((double)landmarkData[4, 1]);
+                            x1 = landmarkLocation[4, 0];
+                            y1 = landmarkLocation[4, 1];
+                             double land1x = landmarkData[4, 0] * Math.Cos(landmarkData[4, 1]);
+                            double land1y = landmarkData[4, 0] * Math.Sin(landmarkData[4, 1]);
                             Console.Write("Landmark 4 == ");
                             foreach (VisibleLine a in state.VisibleLines)
                             {
-                                x1_line = a.End1.Distance * Math.Cos((double)a.End1.Theta.Radians);
-                                y1_line = a.End1.Distance * Math.Sin((double)a.End1.Theta.Radians);
-                                x2_line = a.End2.Distance * Math.Cos((double)a.End2.Theta.Radians);
-                                y2_line = a.End2.Distance * Math.Sin((double)a.End2.Theta.Radians);
+                                x1_line = a.End1.Distance * Math.Cos(a.End1.Theta.Radians);
+                                y1_line = a.End1.Distance * Math.Sin(a.End1.Theta.Radians);
+                                x2_line = a.End2.Distance * Math.Cos(a.End2.Theta.Radians);
+                                y2_line = a.End2.Distance * Math.Sin(a.End2.Theta.Radians);
                                 if (Math.Abs((land1x - x1_line) / (x2_line - x1_line) - (land1y - y1_line) / (y2_line - y1_line)) < .25)
                                 {
                                     dist1 = Math.Sqrt(Math.Pow(land1x - x1_line, 2) + Math.Pow(land1y - y1_line, 2));
@@ -1419,17 +1419,17 @@ namespace GalleVik
                         // Goal post 5, handled like post 4.
                         if (landmarkPresent[5])
                         {
-                            x1 = (double)landmarkLocation[5, 0];
-                            y1 = (double)landmarkLocation[5, 1];
-                            double land1x = landmarkData[5, 0] * Math.Cos((double)landmarkData[5, 1]);
-                            double land1y = landmarkData[5, 0] * Math.Sin((double)landmarkData[5, 1]);
+                            x1 = landmarkLocation[5, 0];
+                            y1 = landmarkLocation[5, 1];
+                            double land1x = landmarkData[5, 0] * Math.Cos(landmarkData[5, 1]);
+                            double land1y = landmarkData[5, 0] * Math.Sin(landmarkData[5, 1]);
                             Console.Write("Landmark 5 == ");
                             foreach (VisibleLine a in state.VisibleLines)
                             {
-                                x1_line = a.End1.Distance * Math.Cos((double)a.End1.Theta.Radians);
-                                y1_line = a.End1.Distance * Math.Sin((double)a.End1.Theta.Radians);
-                                x2_line = a.End2.Distance * Math.Cos((double)a.End2.Theta.Radians);
-                                y2_line = a.End2.Distance * Math.Sin((double)a.End2.Theta.Radians);
+                                x1_line = a.End1.Distance * Math.Cos(a.End1.Theta.Radians);
+                                y1_line = a.End1.Distance * Math.Sin(a.End1.Theta.Radians);
+                                x2_line = a.End2.Distance * Math.Cos(a.End2.Theta.Radians);
+                                y2_line = a.End2.Distance * Math.Sin(a.End2.Theta.Radians);
                                 if (Math.Abs((land1x - x1_line) / (x2_line - x1_line) - (land1y - y1_line) / (y2_line - y1_line)) < .25)
                                 {
                                     dist1 = Math.Sqrt(Math.Pow(land1x - x1_line, 2) + Math.Pow(land1y - y1_line, 2));
@@ -1473,20 +1473,20 @@ namespace GalleVik
                         // Corner flag 6: its side line runs toward +X and its goal line toward −Y.
                         if (landmarkPresent[6])
                         {
-                            x1 = (double)landmarkLocation[6, 0];
-                            y1 = (double)landmarkLocation[6, 1];
-                            double land1x = landmarkData[6, 0] * Math.Cos((double)landmarkData[6, 1]);
-                            double land1y = landmarkData[6, 0] * Math.Sin((double)landmarkData[6, 1]);
+                            x1 = landmarkLocation[6, 0];
+                            y1 = landmarkLocation[6, 1];
+                            double land1x = landmarkData[6, 0] * Math.Cos(landmarkData[6, 1]);
+                            double land1y = landmarkData[6, 0] * Math.Sin(landmarkData[6, 1]);
                             Console.Write("Landmark 6 == ");
                             foreach (VisibleLine a in state.VisibleLines)
                             {
-                                x1_line = a.End1.Distance * Math.Cos((double)a.End1.Theta.Radians);
-                                y1_line = a.End1.Distance * Math.Sin((double)a.End1.Theta.Radians);
-                                x2_line = a.End2.Distance * Math.Cos((double)a.End2.Theta.Radians);
-                                y2_line = a.End2.Distance * Math.Sin((double)a.End2.Theta.Radians);
+                                x1_line = a.End1.Distance * Math.Cos(a.End1.Theta.Radians);
+                                y1_line = a.End1.Distance * Math.Sin(a.End1.Theta.Radians);
+                                x2_line = a.End2.Distance * Math.Cos(a.End2.Theta.Radians);
+                                y2_line = a.End2.Distance * Math.Sin(a.End2.Theta.Radians);
                                 if (Math.Abs((land1x - x1_line) / (x2_line - x1_line) - (land1y - y1_line) / (y2_line - y1_line)) < .25)
                                 {
-                                    if (Math.Abs(a.End1.Distance - (double)landmarkData[6, 0]) < .25)
+                                    if (Math.Abs(a.End1.Distance - landmarkData[6, 0]) < .25)
                                     {
                                         
                                         dist1 = Math.Sqrt(Math.Pow(land1x - x2_line, 2) + Math.Pow(land1y - y2_line, 2));
@@ -1510,12 +1510,12 @@ namespace GalleVik
                                             }
                                         }
                                     }
-                                    else if (Math.Abs(a.End2.Distance - (double)landmarkData[6, 0]) < .25)
+                                    else if (Math.Abs(a.End2.Distance - landmarkData[6, 0]) < .25)
                                     {
-                                        x1_line = a.End2.Distance * Math.Cos((double)a.End2.Theta.Radians);
-                                        y1_line = a.End2.Distance * Math.Sin((double)a.End2.Theta.Radians);
-                                        x2_line = a.End1.Distance * Math.Cos((double)a.End1.Theta.Radians);
-                                        y2_line = a.End1.Distance * Math.Sin((double)a.End1.Theta.Radians);
+                                        x1_line = a.End2.Distance * Math.Cos(a.End2.Theta.Radians);
+                                        y1_line = a.End2.Distance * Math.Sin(a.End2.Theta.Radians);
+                                        x2_line = a.End1.Distance * Math.Cos(a.End1.Theta.Radians);
+                                        y2_line = a.End1.Distance * Math.Sin(a.End1.Theta.Radians);
                                         dist1 = Math.Sqrt(Math.Pow(land1x - x2_line, 2) + Math.Pow(land1y - y2_line, 2));
                                         if (dist1 < 17 && dist1>.5 && a.End1.Distance < 17)
                                         {
@@ -1575,20 +1575,20 @@ namespace GalleVik
                         // Corner flag 7: its side line runs toward +X and its goal line toward +Y.
                         if (landmarkPresent[7])
                         {
-                            x1 = (double)landmarkLocation[7, 0];
-                            y1 = (double)landmarkLocation[7, 1];
-                             double land1x = landmarkData[7, 0] * Math.Cos((double)landmarkData[7, 1]);
-                            double land1y = landmarkData[7, 0] * Math.Sin((double)landmarkData[7, 1]);
+                            x1 = landmarkLocation[7, 0];
+                            y1 = landmarkLocation[7, 1];
+                             double land1x = landmarkData[7, 0] * Math.Cos(landmarkData[7, 1]);
+                            double land1y = landmarkData[7, 0] * Math.Sin(landmarkData[7, 1]);
                             Console.Write("Landmark 7 == ");
                             foreach (VisibleLine a in state.VisibleLines)
                             {
-                                x1_line = a.End1.Distance * Math.Cos((double)a.End1.Theta.Radians);
-                                y1_line = a.End1.Distance * Math.Sin((double)a.End1.Theta.Radians);
-                                x2_line = a.End2.Distance * Math.Cos((double)a.End2.Theta.Radians);
-                                y2_line = a.End2.Distance * Math.Sin((double)a.End2.Theta.Radians);
+                                x1_line = a.End1.Distance * Math.Cos(a.End1.Theta.Radians);
+                                y1_line = a.End1.Distance * Math.Sin(a.End1.Theta.Radians);
+                                x2_line = a.End2.Distance * Math.Cos(a.End2.Theta.Radians);
+                                y2_line = a.End2.Distance * Math.Sin(a.End2.Theta.Radians);
                                 if (Math.Abs((land1x - x1_line) / (x2_line - x1_line) - (land1y - y1_line) / (y2_line - y1_line)) < .25)
                                 {
-                                    if (Math.Abs(a.End1.Distance - (double)landmarkData[7, 0]) < .25)
+                                    if (Math.Abs(a.End1.Distance - landmarkData[7, 0]) < .25)
                                     {
                                         dist1 = Math.Sqrt(Math.Pow(land1x - x2_line, 2) + Math.Pow(land1y - y2_line, 2));
                                         if (dist1 < 17 && dist1>.5 && a.End2.Distance < 17)
@@ -1611,12 +1611,12 @@ namespace GalleVik
                                             }
                                         }
                                     }
-                                    else if (Math.Abs(a.End2.Distance - (double)landmarkData[7, 0]) < .25)
+                                    else if (Math.Abs(a.End2.Distance - landmarkData[7, 0]) < .25)
                                     {
-                                        x1_line = a.End2.Distance * Math.Cos((double)a.End2.Theta.Radians);
-                                        y1_line = a.End2.Distance * Math.Sin((double)a.End2.Theta.Radians);
-                                        x2_line = a.End1.Distance * Math.Cos((double)a.End1.Theta.Radians);
-                                        y2_line = a.End1.Distance * Math.Sin((double)a.End1.Theta.Radians);
+                                        x1_line = a.End2.Distance * Math.Cos(a.End2.Theta.Radians);
+                                        y1_line = a.End2.Distance * Math.Sin(a.End2.Theta.Radians);
+                                        x2_line = a.End1.Distance * Math.Cos(a.End1.Theta.Radians);
+                                        y2_line = a.End1.Distance * Math.Sin(a.End1.Theta.Radians);
                                         dist1 = Math.Sqrt(Math.Pow(land1x - x2_line, 2) + Math.Pow(land1y - y2_line, 2));
                                         if (dist1 < 17 && dist1>.5 && a.End1.Distance < 17)
                                         {
@@ -1825,8 +1825,8 @@ namespace GalleVik
         {
             for (int i = 0; i < particleSize; i++)
             {
-                particles[i, 0] = ((double)x_new + ((double)r.Next(-50, 50) / 100));
-                particles[i, 1] = ((double)y_new + ((double)r.Next(-50, 50) / 100));
+                particles[i, 0] = (x_new + ((double)r.Next(-50, 50) / 100));
+                particles[i, 1] = (y_new + ((double)r.Next(-50, 50) / 100));
             }
         }
         /// <summary>
@@ -1842,8 +1842,8 @@ namespace GalleVik
             avg_y = 0;
             for (int i = 0; i < particleSize; i++)
             {
-                particles[i, 0] = particles[i, 0] + velocity * Math.Cos((double)theta_new);
-                particles[i, 1] = particles[i, 1] + velocity * Math.Sin((double)theta_new);
+                particles[i, 0] = particles[i, 0] + velocity * Math.Cos(theta_new);
+                particles[i, 1] = particles[i, 1] + velocity * Math.Sin(theta_new);
                 double distance = Math.Sqrt(Math.Pow(particles[i, 0] - x, 2) + Math.Pow(particles[i, 1] - y, 2));
                 // Squared range error. A larger value means a worse fit.
                 error[i] = Math.Pow(landmarkData[ind, 0] - distance, 2);

@@ -169,14 +169,14 @@ namespace GalleVik
                      // Left and right joints use phases of -pi/2 and +pi/2. This puts the two legs
                      // half a period apart, so they step alternately. The fixed offsets inside
                      // each sine shift the joints relative to one another within a step.
-                     targets[1] = 0.350 + 0.75 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound - (double)System.Math.PI / 2.0 + 0.1 + 1.165);
-                     targets[2] = 0.350 + 0.72 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound + (double)System.Math.PI / 2.0 + 0.1 + 1.165);
+                     targets[1] = 0.350 + 0.75 * System.Math.Sin(2.0 * System.Math.PI * t / bound - System.Math.PI / 2.0 + 0.1 + 1.165);
+                     targets[2] = 0.350 + 0.72 * System.Math.Sin(2.0 * System.Math.PI * t / bound + System.Math.PI / 2.0 + 0.1 + 1.165);
                      targets[3] = 0.02;
                      targets[4] = -0.02;
-                     targets[5] = -0.47 + 0.425 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound - (double)System.Math.PI / 2.0 - 0.1 - 1.115);
-                     targets[6] = -0.47 + 0.425 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound + (double)System.Math.PI / 2.0 - 0.1 - 1.115);
-                     targets[7] = 0.440 + 0.425 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound + (double)System.Math.PI / 2.0 - 0.1 - 0.325);
-                     targets[8] = 0.440 + 0.425 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound - (double)System.Math.PI / 2.0 - 0.1 - 0.325);
+                     targets[5] = -0.47 + 0.425 * System.Math.Sin(2.0 * System.Math.PI * t / bound - System.Math.PI / 2.0 - 0.1 - 1.115);
+                     targets[6] = -0.47 + 0.425 * System.Math.Sin(2.0 * System.Math.PI * t / bound + System.Math.PI / 2.0 - 0.1 - 1.115);
+                     targets[7] = 0.440 + 0.425 * System.Math.Sin(2.0 * System.Math.PI * t / bound + System.Math.PI / 2.0 - 0.1 - 0.325);
+                     targets[8] = 0.440 + 0.425 * System.Math.Sin(2.0 * System.Math.PI * t / bound - System.Math.PI / 2.0 - 0.1 - 0.325);
                      targets[9] = -0.02;
                      targets[10] = 0.02;
                      
@@ -211,41 +211,41 @@ namespace GalleVik
                  }
                  else if (player.ballPolar.Value.Theta.Degrees < 0)
                  {
-                     targets[3] = 0.03 + 0.03 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound - (double)System.Math.PI / 2.0 - 0.3) - 0.01;
-                     targets[4] = -0.03 + 0.03 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound + (double)System.Math.PI / 2.0 - 0.3) - 0.01;
-                     targets[9] = -0.03 + 0.03 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound + (double)System.Math.PI / 2.0 - 0.3) - 0.01;
-                     targets[10] = +0.03 + 0.03 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound - (double)System.Math.PI / 2.0 - 0.3) - 0.01;
+                     targets[3] = 0.03 + 0.03 * System.Math.Sin(2.0 * System.Math.PI * t / bound - System.Math.PI / 2.0 - 0.3) - 0.01;
+                     targets[4] = -0.03 + 0.03 * System.Math.Sin(2.0 * System.Math.PI * t / bound + System.Math.PI / 2.0 - 0.3) - 0.01;
+                     targets[9] = -0.03 + 0.03 * System.Math.Sin(2.0 * System.Math.PI * t / bound + System.Math.PI / 2.0 - 0.3) - 0.01;
+                     targets[10] = +0.03 + 0.03 * System.Math.Sin(2.0 * System.Math.PI * t / bound - System.Math.PI / 2.0 - 0.3) - 0.01;
      
                  }
                  else
                  {
-                     targets[3] = + 0.03+ 0.03 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound - (double)System.Math.PI / 2.0 - 0.3) + 0.01;
-                     targets[4] = -0.03 + 0.03 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound + (double)System.Math.PI / 2.0 - 0.3) + 0.01;
-                     targets[9] = -0.03 + 0.03 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound + (double)System.Math.PI / 2.0 - 0.3)+0.01;
-                     targets[10] = +0.03 +0.03 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound - (double)System.Math.PI / 2.0 - 0.3) + 0.01;
+                     targets[3] = + 0.03+ 0.03 * System.Math.Sin(2.0 * System.Math.PI * t / bound - System.Math.PI / 2.0 - 0.3) + 0.01;
+                     targets[4] = -0.03 + 0.03 * System.Math.Sin(2.0 * System.Math.PI * t / bound + System.Math.PI / 2.0 - 0.3) + 0.01;
+                     targets[9] = -0.03 + 0.03 * System.Math.Sin(2.0 * System.Math.PI * t / bound + System.Math.PI / 2.0 - 0.3)+0.01;
+                     targets[10] = +0.03 +0.03 * System.Math.Sin(2.0 * System.Math.PI * t / bound - System.Math.PI / 2.0 - 0.3) + 0.01;
                  }
              }
              else if((Math.Abs(localizer.Orientation2 - desiredOrient) < 0.13 || (Math.Abs(localizer.Orientation2 - desiredOrient)) > 6.15  || gain < 5))
              {
-                 targets[3] = + 0.03 + 0.03 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound - (double)System.Math.PI / 2.0 - 0.3);
-                 targets[4] = -0.03 + 0.03 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound + (double)System.Math.PI / 2.0 - 0.3);
-                 targets[9] = -0.03 + 0.03 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound + (double)System.Math.PI / 2.0 - 0.3);
-                 targets[10] = + 0.03 + 0.03 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound - (double)System.Math.PI / 2.0 - 0.3);
+                 targets[3] = + 0.03 + 0.03 * System.Math.Sin(2.0 * System.Math.PI * t / bound - System.Math.PI / 2.0 - 0.3);
+                 targets[4] = -0.03 + 0.03 * System.Math.Sin(2.0 * System.Math.PI * t / bound + System.Math.PI / 2.0 - 0.3);
+                 targets[9] = -0.03 + 0.03 * System.Math.Sin(2.0 * System.Math.PI * t / bound + System.Math.PI / 2.0 - 0.3);
+                 targets[10] = + 0.03 + 0.03 * System.Math.Sin(2.0 * System.Math.PI * t / bound - System.Math.PI / 2.0 - 0.3);
              }
              else if (radianstoMove < 0)
              {
-                 targets[3] = + 0.03+ 0.03 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound - (double)System.Math.PI / 2.0 - 0.3) - 0.01;
-                 targets[4] = -0.03 + 0.03 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound + (double)System.Math.PI / 2.0 - 0.3) - 0.01;
-                 targets[9] = -0.03 + 0.03 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound + (double)System.Math.PI / 2.0 - 0.3) - 0.01;
-                 targets[10] = + 0.03 + 0.03 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound - (double)System.Math.PI / 2.0 - 0.3) - 0.01;
+                 targets[3] = + 0.03+ 0.03 * System.Math.Sin(2.0 * System.Math.PI * t / bound - System.Math.PI / 2.0 - 0.3) - 0.01;
+                 targets[4] = -0.03 + 0.03 * System.Math.Sin(2.0 * System.Math.PI * t / bound + System.Math.PI / 2.0 - 0.3) - 0.01;
+                 targets[9] = -0.03 + 0.03 * System.Math.Sin(2.0 * System.Math.PI * t / bound + System.Math.PI / 2.0 - 0.3) - 0.01;
+                 targets[10] = + 0.03 + 0.03 * System.Math.Sin(2.0 * System.Math.PI * t / bound - System.Math.PI / 2.0 - 0.3) - 0.01;
 
              }
              else if (radianstoMove > 0)
              {
-                 targets[3] = + 0.03 + 0.03 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound - (double)System.Math.PI / 2.0 - 0.3) + 0.01;
-                 targets[4] = -0.03 + 0.03 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound + (double)System.Math.PI / 2.0 - 0.3) + 0.01;
-                 targets[9] = -0.03 + 0.03 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound + (double)System.Math.PI / 2.0 - 0.3) + 0.01;
-                 targets[10] = +0.03 + 0.03 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound - (double)System.Math.PI / 2.0 - 0.3) + 0.01;
+                 targets[3] = + 0.03 + 0.03 * System.Math.Sin(2.0 * System.Math.PI * t / bound - System.Math.PI / 2.0 - 0.3) + 0.01;
+                 targets[4] = -0.03 + 0.03 * System.Math.Sin(2.0 * System.Math.PI * t / bound + System.Math.PI / 2.0 - 0.3) + 0.01;
+                 targets[9] = -0.03 + 0.03 * System.Math.Sin(2.0 * System.Math.PI * t / bound + System.Math.PI / 2.0 - 0.3) + 0.01;
+                 targets[10] = +0.03 + 0.03 * System.Math.Sin(2.0 * System.Math.PI * t / bound - System.Math.PI / 2.0 - 0.3) + 0.01;
 
              }
              
@@ -263,13 +263,13 @@ namespace GalleVik
                      player.G_TargetPoint = to;
                      // Slot 1 of each player joint array holds a reference target and slot 0 holds
                      // the measured angle. Slot 0 is filled at the end of the method.
-                     player.laj1[1] = -2.00 + 0.57 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound + (double)System.Math.PI / 2.0 + 1);
+                     player.laj1[1] = -2.00 + 0.57 * System.Math.Sin(2.0 * System.Math.PI * t / bound + System.Math.PI / 2.0 + 1);
                         player.laj2[1] = 0.35;
                         player.laj3[1] = -1.40;
                         player.laj4[1] = -0.52;
                         
 
-                     player.raj1[1] = -2.00 + 0.57 * System.Math.Sin(2.0 * (double)System.Math.PI * t / bound - (double)System.Math.PI / 2.0 + 1);
+                     player.raj1[1] = -2.00 + 0.57 * System.Math.Sin(2.0 * System.Math.PI * t / bound - System.Math.PI / 2.0 + 1);
                         player.raj2[1] = -0.35;
                         player.raj3[1] = 1.40;
                         player.raj4[1] = 0.52;

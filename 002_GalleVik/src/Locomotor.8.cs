@@ -52,7 +52,7 @@ namespace GalleVik
             if (counter <= 1)
             {
                 desiredOrient = Utility.getAngle2(localizer.Position, to);
-                double robotAngle = (double)localizer.Orientation2;
+                double robotAngle = localizer.Orientation2;
                 radianstoMove = desiredOrient - robotAngle;
                 // Wraps the error so that a large negative difference turns the short way. For
                 // example, -5.0 becomes 2π - 5.0 ≈ 1.28, which turns left.
