@@ -108,14 +108,14 @@ namespace GalleVik
 			angles[10] = Body.RLJ6.Angle.Radians; //right ankle roll
 			targets[ 0] = -0.02;	//hip yaw
 			// Left and right terms differ by π in phase, so the legs move half a period apart.
-			targets[ 1] = 0.382 + 0.75 * System.Math.Sin(t *   (2 * 3.141592653589793 / thresh) + -3.141592653589793*0.5+1.165); //left hip roll
-			targets[ 2] = 0.382 + 0.72 * System.Math.Sin(t *   (2 * 3.141592653589793 / thresh) +  3.141592653589793*0.5+1.165); //right hip roll
+			targets[ 1] = 0.382 + 0.75 * System.Math.Sin(t *   (2 * Math.PI / thresh) + -Math.PI*0.5+1.165); //left hip roll
+			targets[ 2] = 0.382 + 0.72 * System.Math.Sin(t *   (2 * Math.PI / thresh) +  Math.PI*0.5+1.165); //right hip roll
 			targets[ 3] =  0.02;	//left hip pitch
 			targets[ 4] = -0.02;	//right hip pitch
-			targets[ 5] =  -0.61 + 0.425 * System.Math.Sin(t *   (2 * 3.141592653589793 / thresh) + -3.141592653589793*0.5-1.115); //left knee pitch
-			targets[ 6] =  -0.61+ 0.425 * System.Math.Sin(t *   (2 * 3.141592653589793 / thresh) +  3.141592653589793*0.5-1.115); //right knee pitch
-			targets[ 7] =  0.465 + 0.425 * System.Math.Sin(t *   (2 * 3.141592653589793 / thresh) +  3.141592653589793*0.5-0.325); //left ankle pitch
-			targets[ 8] =  0.465 + 0.425 * System.Math.Sin(t *   (2 * 3.141592653589793 / thresh) + -3.141592653589793*0.5-0.325); //right ankle pitch
+			targets[ 5] =  -0.61 + 0.425 * System.Math.Sin(t *   (2 * Math.PI / thresh) + -Math.PI*0.5-1.115); //left knee pitch
+			targets[ 6] =  -0.61+ 0.425 * System.Math.Sin(t *   (2 * Math.PI / thresh) +  Math.PI*0.5-1.115); //right knee pitch
+			targets[ 7] =  0.465 + 0.425 * System.Math.Sin(t *   (2 * Math.PI / thresh) +  Math.PI*0.5-0.325); //left ankle pitch
+			targets[ 8] =  0.465 + 0.425 * System.Math.Sin(t *   (2 * Math.PI / thresh) + -Math.PI*0.5-0.325); //right ankle pitch
 			targets[ 9] =   -0.02;	//left ankle roll
 			targets[10] =  0.02;	//right ankle roll
 			desiredOrient = Utility.getAngle2(localizer.Position, to);
@@ -123,14 +123,14 @@ namespace GalleVik
 			// Only differences below -π are wrapped. For example, -5 becomes about 1.28, while
 			// differences above π stay as they are.
 			radianstoMove = desiredOrient - orient3;
-			if (radianstoMove < -3.141592653589793) {
-				radianstoMove = 2*3.141592653589793 + radianstoMove;
+			if (radianstoMove < -Math.PI) {
+				radianstoMove = 2*Math.PI + radianstoMove;
 			}
 			
 			// desiredOrient is remapped to [0, 2π) after radianstoMove is taken, so only the
 			// checks below see the remapped value. For example, -1 becomes about 5.28.
 			if (desiredOrient < 0)
-				desiredOrient = 3.141592653589793 + (3.141592653589793+desiredOrient);
+				desiredOrient = Math.PI + (Math.PI+desiredOrient);
 			// A visible ball steers the gait instead of the target. Below gain 5, or with the ball
 			// within 10°, the feet are held straight. Otherwise a -0.01 or +0.01 bias on hip pitch
 			// and ankle roll leans the step toward the ball's side.
@@ -141,31 +141,31 @@ namespace GalleVik
 					targets[9] = -0.02;	//left ankle roll
 					targets[10] = 0.02;
 				} else if (player.ballPolar.Value.Theta.Degrees < 0) {
-					targets[3] = 0.03 + 0.03 * System.Math.Sin(t *   (2 * 3.141592653589793/thresh) +  -3.141592653589793*0.5-0.3)-0.01 ;	//left hip pitch
-					targets[4] = -0.03 + 0.03 * System.Math.Sin(t *   (2 * 3.141592653589793/thresh) + 3.141592653589793*0.5-0.3)-0.01;	//right hip pitch
-					targets[9] = -0.03 + 0.03 * System.Math.Sin(t *   (2 * 3.141592653589793/thresh) + 3.141592653589793*0.5-0.3)-0.01;	//left ankle roll
-					targets[10] = 0.03 + 0.03 * System.Math.Sin(t *   (2 * 3.141592653589793/thresh) + -3.141592653589793*0.5-0.3)-0.01;
+					targets[3] = 0.03 + 0.03 * System.Math.Sin(t *   (2 * Math.PI/thresh) +  -Math.PI*0.5-0.3)-0.01 ;	//left hip pitch
+					targets[4] = -0.03 + 0.03 * System.Math.Sin(t *   (2 * Math.PI/thresh) + Math.PI*0.5-0.3)-0.01;	//right hip pitch
+					targets[9] = -0.03 + 0.03 * System.Math.Sin(t *   (2 * Math.PI/thresh) + Math.PI*0.5-0.3)-0.01;	//left ankle roll
+					targets[10] = 0.03 + 0.03 * System.Math.Sin(t *   (2 * Math.PI/thresh) + -Math.PI*0.5-0.3)-0.01;
 				} else {
-					targets[3] = 0.03 + 0.03 * System.Math.Sin(t *   (2 * 3.141592653589793/thresh) +  -3.141592653589793*0.5-0.3)+0.01 ;	//left hip pitch
-					targets[4] = -0.03 + 0.03 * System.Math.Sin(t *   (2 * 3.141592653589793/thresh) + 3.141592653589793*0.5-0.3)+0.01;	//right hip pitch
-					targets[9] = -0.03 + 0.03 * System.Math.Sin(t *   (2 * 3.141592653589793/thresh) + 3.141592653589793*0.5-0.3)+0.01;	//left ankle roll
-					targets[10] = 0.03 + 0.03 * System.Math.Sin(t *   (2 * 3.141592653589793/thresh)  + -3.141592653589793*0.5-0.3)+0.01;
+					targets[3] = 0.03 + 0.03 * System.Math.Sin(t *   (2 * Math.PI/thresh) +  -Math.PI*0.5-0.3)+0.01 ;	//left hip pitch
+					targets[4] = -0.03 + 0.03 * System.Math.Sin(t *   (2 * Math.PI/thresh) + Math.PI*0.5-0.3)+0.01;	//right hip pitch
+					targets[9] = -0.03 + 0.03 * System.Math.Sin(t *   (2 * Math.PI/thresh) + Math.PI*0.5-0.3)+0.01;	//left ankle roll
+					targets[10] = 0.03 + 0.03 * System.Math.Sin(t *   (2 * Math.PI/thresh)  + -Math.PI*0.5-0.3)+0.01;
 				}
 			}  else if (System.Math.Abs(localizer.Orientation2 - desiredOrient) < 0.13 || System.Math.Abs(localizer.Orientation2 - desiredOrient) > 6.15	|| walkgain < 5) {
-				targets[3] = 0.03 + 0.03 * System.Math.Sin(t *   (2 * 3.141592653589793/thresh) + -3.141592653589793*0.5-0.3);	//left hip pitch
-				targets[4] =  -0.03 + 0.03 * System.Math.Sin(t *   (2 * 3.141592653589793/thresh) + 3.141592653589793*0.5-0.3);	//right hip pitch
-				targets[9] =  -0.03 + 0.03 * System.Math.Sin(t *   (2 * 3.141592653589793/thresh) + 3.141592653589793*0.5-0.3);	//left ankle roll
-				targets[10] = 0.03 + 0.03 * System.Math.Sin(t *   (2 * 3.141592653589793/thresh) + -3.141592653589793*0.5-0.3);
+				targets[3] = 0.03 + 0.03 * System.Math.Sin(t *   (2 * Math.PI/thresh) + -Math.PI*0.5-0.3);	//left hip pitch
+				targets[4] =  -0.03 + 0.03 * System.Math.Sin(t *   (2 * Math.PI/thresh) + Math.PI*0.5-0.3);	//right hip pitch
+				targets[9] =  -0.03 + 0.03 * System.Math.Sin(t *   (2 * Math.PI/thresh) + Math.PI*0.5-0.3);	//left ankle roll
+				targets[10] = 0.03 + 0.03 * System.Math.Sin(t *   (2 * Math.PI/thresh) + -Math.PI*0.5-0.3);
 			} else if (radianstoMove < 0) {
-				targets[3] = 0.03 + 0.03 * System.Math.Sin(t *   (2 * 3.141592653589793/thresh) +  -3.141592653589793*0.5-0.3)-0.01 ;	//left hip pitch
-				targets[4] = -0.03 + 0.03 * System.Math.Sin(t *   (2 * 3.141592653589793/thresh) + 3.141592653589793*0.5-0.3)-0.01;	//right hip pitch
-				targets[9] = -0.03 + 0.03 * System.Math.Sin(t *   (2 * 3.141592653589793/thresh) + 3.141592653589793*0.5-0.3)-0.01;	//left ankle roll
-				targets[10] = 0.03 + 0.03 * System.Math.Sin(t *   (2 * 3.141592653589793/thresh) + -3.141592653589793*0.5-0.3)-0.01;
+				targets[3] = 0.03 + 0.03 * System.Math.Sin(t *   (2 * Math.PI/thresh) +  -Math.PI*0.5-0.3)-0.01 ;	//left hip pitch
+				targets[4] = -0.03 + 0.03 * System.Math.Sin(t *   (2 * Math.PI/thresh) + Math.PI*0.5-0.3)-0.01;	//right hip pitch
+				targets[9] = -0.03 + 0.03 * System.Math.Sin(t *   (2 * Math.PI/thresh) + Math.PI*0.5-0.3)-0.01;	//left ankle roll
+				targets[10] = 0.03 + 0.03 * System.Math.Sin(t *   (2 * Math.PI/thresh) + -Math.PI*0.5-0.3)-0.01;
 			} else if (radianstoMove > 0) {
-				targets[3] = 0.03 + 0.03 * System.Math.Sin(t *   (2 * 3.141592653589793/thresh) +  -3.141592653589793*0.5-0.3)+0.01 ;	//left hip pitch
-				targets[4] = -0.03 + 0.03 * System.Math.Sin(t *   (2 * 3.141592653589793/thresh) + 3.141592653589793*0.5-0.3)+0.01;	//right hip pitch
-				targets[9] = -0.03 + 0.03 * System.Math.Sin(t *   (2 * 3.141592653589793/thresh) + 3.141592653589793*0.5-0.3)+0.01;	//left ankle roll
-				targets[10] = 0.03 + 0.03 * System.Math.Sin(t *   (2 * 3.141592653589793/thresh)  + -3.141592653589793*0.5-0.3)+0.01;
+				targets[3] = 0.03 + 0.03 * System.Math.Sin(t *   (2 * Math.PI/thresh) +  -Math.PI*0.5-0.3)+0.01 ;	//left hip pitch
+				targets[4] = -0.03 + 0.03 * System.Math.Sin(t *   (2 * Math.PI/thresh) + Math.PI*0.5-0.3)+0.01;	//right hip pitch
+				targets[9] = -0.03 + 0.03 * System.Math.Sin(t *   (2 * Math.PI/thresh) + Math.PI*0.5-0.3)+0.01;	//left ankle roll
+				targets[10] = 0.03 + 0.03 * System.Math.Sin(t *   (2 * Math.PI/thresh)  + -Math.PI*0.5-0.3)+0.01;
 			}
 			
 			// Proportional control: speed is gain times the angle error. With a = 8 and an error
@@ -183,11 +183,11 @@ namespace GalleVik
 			player.G_TargetPoint = to;
 			// Index 1 of these arrays holds targets and index 0 holds measured angles, written
 			// after the speeds are set.
-			player.laj1[1] = -2 + 0.57 * System.Math.Sin(t * (2*3.141592653589793 / thresh) + 3.141592653589793*0.5 + 1.0);
+			player.laj1[1] = -2 + 0.57 * System.Math.Sin(t * (2*Math.PI / thresh) + Math.PI*0.5 + 1.0);
 			player.laj2[1] = 0.35;
 			player.laj3[1] = -1.4;
 			player.laj4[1] = -0.52;
-			player.raj1[1] = -2 + 0.57 * System.Math.Sin(t * (2*3.141592653589793 / thresh) +-3.141592653589793*0.5 + 1.0);
+			player.raj1[1] = -2 + 0.57 * System.Math.Sin(t * (2*Math.PI / thresh) +-Math.PI*0.5 + 1.0);
 			player.raj2[1] = -0.35;
 			player.raj3[1] = 1.4;
 			player.raj4[1] =  0.52;
@@ -252,7 +252,7 @@ namespace GalleVik
 			// Foot lift is a raised cosine over [fg, fg+fa]: 0 at the ends and 1 at the middle.
 			// For example, t = fg + fa/2 gives z_frac = 1.
 			if ((t>=fg) && (t<=fg+fa)) {
-				z_frac = 0.5 * (1.0 - System.Math.Cos(2.0*3.141592653589793*(t-fg)/fa));
+				z_frac = 0.5 * (1.0 - System.Math.Cos(2.0*Math.PI*(t-fg)/fa));
 			} else {
 				z_frac = 0.0;
 			}
@@ -268,7 +268,7 @@ namespace GalleVik
 					if (t < fs)
 						y_frac = 0.0;
 					else if (t>=fs && t<fs+fm)
-						y_frac = 0.5*(1.0-System.Math.Cos(3.141592653589793*(t-fs)/fm));
+						y_frac = 0.5*(1.0-System.Math.Cos(Math.PI*(t-fs)/fm));
 					else
 						y_frac = 1.0;
 					y_stance_delta = y_off*y_frac;
@@ -276,7 +276,7 @@ namespace GalleVik
 					if (t < fs)
 						y_frac = 1.0;
 					else if (t>=fs && t<fs+fm)
-						y_frac = 0.5*(1.0+System.Math.Cos(3.141592653589793*(t-fs)/fm));
+						y_frac = 0.5*(1.0+System.Math.Cos(Math.PI*(t-fs)/fm));
 					else
 						y_frac = 0.0;
 					y_stance_delta = y_off*y_frac;
@@ -286,7 +286,7 @@ namespace GalleVik
 					if (t < fs)
 						y_frac = 0.0;
 					else if (t>=fs && t<fs+fm)
-						y_frac = 0.5*(1.0-System.Math.Cos(3.141592653589793*(t-fs)/fm));
+						y_frac = 0.5*(1.0-System.Math.Cos(Math.PI*(t-fs)/fm));
 					else
 						y_frac = 1.0;
 					y_stance_delta = -y_off*y_frac;
@@ -294,7 +294,7 @@ namespace GalleVik
 					if (t < fs)
 						y_frac = 1.0;
 					else if (t>=fs && t<fs+fm)
-						y_frac = 0.5*(1.0+System.Math.Cos(3.141592653589793*(t-fs)/fm));
+						y_frac = 0.5*(1.0+System.Math.Cos(Math.PI*(t-fs)/fm));
 					else
 						y_frac = 0.0;
 					y_stance_delta =-y_off*y_frac;
@@ -334,14 +334,14 @@ namespace GalleVik
 					if (t < fs)
 						groin= 0.0;
 					else if (t>=fs && t<fs+fm)
-						groin = 0.5*t_off*(1.0-System.Math.Cos(3.141592653589793*(t-fs)/fm));
+						groin = 0.5*t_off*(1.0-System.Math.Cos(Math.PI*(t-fs)/fm));
 					else
 						groin = t_off;
 				} else {
 					if (t < fs)
 						groin = t_off;
 					else if (t>=fs && t<fs+fm)
-						groin = 0.5*t_off*(1.0+System.Math.Cos(3.141592653589793*(t-fs)/fm));
+						groin = 0.5*t_off*(1.0+System.Math.Cos(Math.PI*(t-fs)/fm));
 					else
 						groin= 0.0;
 				}
@@ -350,7 +350,7 @@ namespace GalleVik
 					if (t < fs)
 						groin= 0.0;
 					else if (t>=fs && t<fs+fm)
-						groin = 0.5*t_off*(1.0-System.Math.Cos(3.141592653589793*(t-fs)/fm));
+						groin = 0.5*t_off*(1.0-System.Math.Cos(Math.PI*(t-fs)/fm));
 					else
 						groin = t_off;
 					groin = -groin;
@@ -358,7 +358,7 @@ namespace GalleVik
 					if (t < fs)
 						groin = t_off;
 					else if (t>=fs && t<fs+fm)
-						groin = 0.5*t_off*(1.0+System.Math.Cos(3.141592653589793*(t-fs)/fm));
+						groin = 0.5*t_off*(1.0+System.Math.Cos(Math.PI*(t-fs)/fm));
 					else
 						groin= 0.0;
 					groin = -groin;

@@ -425,7 +425,7 @@ namespace GalleVik
                             // Wraps into [0, 2π) so all pair headings can be averaged on one
                             // scale. This holds only while theta_new stays above −2π.
                             if (theta_new < 0)
-                                theta_new2 = 6.283185307179586 + theta_new;
+                                theta_new2 = 2 * Math.PI + theta_new;
                             else
                                 theta_new2 = theta_new;
                             t_new1 = theta_new2;
@@ -471,7 +471,7 @@ namespace GalleVik
                             y_new2 = y_new;
                             theta_new -= headAngle;
                             if (theta_new < 0)
-                                theta_new2 = 6.283185307179586 + theta_new;
+                                theta_new2 = 2 * Math.PI + theta_new;
                             else
                                 theta_new2 = theta_new;
                             t_new2 = theta_new2;
@@ -510,7 +510,7 @@ namespace GalleVik
                             y_new3 = y_new;
                             theta_new -= headAngle;
                             if (theta_new < 0)
-                                theta_new2 = 6.283185307179586 + theta_new;
+                                theta_new2 = 2 * Math.PI + theta_new;
                             else
                                 theta_new2 = theta_new;
                             t_new3 = theta_new2;
@@ -549,7 +549,7 @@ namespace GalleVik
                             y_new4 = y_new;
                             theta_new -= headAngle;
                             if (theta_new < 0)
-                                theta_new2 = 6.283185307179586 + theta_new;
+                                theta_new2 = 2 * Math.PI + theta_new;
                             else
                                 theta_new2 = theta_new;
                             t_new4 = theta_new2;
@@ -586,7 +586,7 @@ namespace GalleVik
                             y_new5 = y_new;
                             theta_new -= headAngle;
                             if (theta_new < 0)
-                                theta_new2 = 6.283185307179586 + theta_new;
+                                theta_new2 = 2 * Math.PI + theta_new;
                             else
                                 theta_new2 = theta_new;
                             t_new5 = theta_new2;
@@ -623,7 +623,7 @@ namespace GalleVik
 
                             theta_new -= headAngle;
                             if (theta_new < 0)
-                                theta_new2 = 6.283185307179586 + theta_new;
+                                theta_new2 = 2 * Math.PI + theta_new;
                             else
                                 theta_new2 = theta_new;
                             t_new6 = theta_new2;
@@ -663,7 +663,7 @@ namespace GalleVik
                             y_new7 = y_new;
                             theta_new -= headAngle;
                             if (theta_new < 0)
-                                theta_new2 = 6.283185307179586 + theta_new;
+                                theta_new2 = 2 * Math.PI + theta_new;
                             else
                                 theta_new2 = theta_new;
                             t_new7 = theta_new2;
@@ -700,7 +700,7 @@ namespace GalleVik
                             y_new8 = y_new;
                             theta_new -= headAngle;
                             if (theta_new < 0)
-                                theta_new2 = 6.283185307179586 + theta_new;
+                                theta_new2 = 2 * Math.PI + theta_new;
                             else
                                 theta_new2 = theta_new;
                             t_new8 = theta_new2;
@@ -738,7 +738,7 @@ namespace GalleVik
                             y_new9 = y_new;
                             theta_new -= headAngle;
                             if (theta_new < 0)
-                                theta_new2 = 6.283185307179586 + theta_new;
+                                theta_new2 = 2 * Math.PI + theta_new;
                             else
                                 theta_new2 = theta_new;
                             t_new9 = theta_new2;
@@ -776,7 +776,7 @@ namespace GalleVik
                             y_new10 = y_new;
                             theta_new -= headAngle;
                             if (theta_new < 0)
-                                theta_new2 = 6.283185307179586 + theta_new;
+                                theta_new2 = 2 * Math.PI + theta_new;
                             else
                                 theta_new2 = theta_new;
                             t_new10 = theta_new2;
@@ -813,7 +813,7 @@ namespace GalleVik
                             y_new11 = y_new;
                             theta_new -= headAngle;
                             if (theta_new < 0)
-                                theta_new2 = 6.283185307179586 + theta_new;
+                                theta_new2 = 2 * Math.PI + theta_new;
                             else
                                 theta_new2 = theta_new;
                             t_new11 = theta_new2;
@@ -850,7 +850,7 @@ namespace GalleVik
                             y_new12 = y_new;
                             theta_new -= headAngle;
                             if (theta_new < 0)
-                                theta_new2 = 6.283185307179586 + theta_new;
+                                theta_new2 = 2 * Math.PI + theta_new;
                             else
                                 theta_new2 = theta_new;
                             t_new12 = theta_new2;
@@ -887,7 +887,7 @@ namespace GalleVik
                             y_new13 = y_new;
                             theta_new -= headAngle;
                             if (theta_new < 0)
-                                theta_new2 = 6.283185307179586 + theta_new;
+                                theta_new2 = 2 * Math.PI + theta_new;
                             else
                                 theta_new2 = theta_new;
                             t_new13 = theta_new2;
@@ -925,7 +925,7 @@ namespace GalleVik
                             y_new14 = y_new;
                             theta_new -= headAngle;
                             if (theta_new < 0)
-                                theta_new2 = 6.283185307179586 + theta_new;
+                                theta_new2 = 2 * Math.PI + theta_new;
                             else
                                 theta_new2 = theta_new;
                             t_new14 = theta_new2;
@@ -995,9 +995,9 @@ namespace GalleVik
                         {
                             x_new = -1 * x_new;
                             y_new = -1 * y_new;
-                            theta_new2 -= 3.141592653589793;
+                            theta_new2 -= Math.PI;
                             if (theta_new2 < 0)
-                                theta_new2 = 6.283185307179586 + theta_new2;
+                                theta_new2 = 2 * Math.PI + theta_new2;
                         }
                         #endregion
                     }
@@ -1791,16 +1791,16 @@ namespace GalleVik
                             
                             theta_new -= headAngle;
                             if (theta_new < 0)
-                                theta_new2 = 6.283185307179586 + theta_new;
+                                theta_new2 = 2 * Math.PI + theta_new;
                             else
                                 theta_new2 = theta_new;
                             if (mySide == FieldSide.Right)
                             {
                                 x_new = -1 * x_new;
                                 y_new = -1 * y_new;
-                                theta_new2 -= 3.141592653589793;
+                                theta_new2 -= Math.PI;
                                 if (theta_new2 < 0)
-                                    theta_new2 = 6.283185307179586 + theta_new2;
+                                    theta_new2 = 2 * Math.PI + theta_new2;
                             }
                             #endregion
                         }
@@ -1903,7 +1903,7 @@ namespace GalleVik
             // Same head-angle correction and [0, 2π) wrap as the pair solves.
             theta_new -= headAngle;
             if (theta_new < 0)
-                theta_new2 = 6.283185307179586 + theta_new;
+                theta_new2 = 2 * Math.PI + theta_new;
             else
                 theta_new2 = theta_new;
         }
