@@ -2038,8 +2038,8 @@ namespace GalleVik
             // point of line (rightfoot)
             // here 0.15 is distance to left of center for width  - will vary between kicks form 0.05 to 0.15
             // this is your left once you turn when the body is facing the goal.
-            double endXSL = localX + 0.15 * Math.Cos(orientation - 1.5707963267948966);
-            double endYSL = localY + 0.15 * Math.Sin(orientation - 1.5707963267948966);
+            double endXSL = localX + 0.15 * Math.Cos(orientation - Math.PI / 2);
+            double endYSL = localY + 0.15 * Math.Sin(orientation - Math.PI / 2);
             // orientation going towards goal to calculate corners of rectangle
             double endXORX = endXSL + .26 * Math.Cos(orientation);
             double endYORY = endYSL + .26 * Math.Cos(orientation);
@@ -2089,8 +2089,8 @@ namespace GalleVik
             // point of line (rightfoot)
             // here 0.15 is distance to left of center for width  - will vary between kicks form 0.05 to 0.15
             // this is your left once you turn when the body is facing the goal.
-            double endXSL = localX + 0.15 * Math.Cos(orientation + 1.5707963267948966);
-            double endYSL = localY + 0.15 * Math.Sin(orientation + 1.5707963267948966);
+            double endXSL = localX + 0.15 * Math.Cos(orientation + Math.PI / 2);
+            double endYSL = localY + 0.15 * Math.Sin(orientation + Math.PI / 2);
             // orientation going towards goal to calculate corners of rectangle
             double endXORX = endXSL + .26 * Math.Cos(orientation);
             double endYORY = endYSL + .26 * Math.Cos(orientation);
@@ -2140,8 +2140,8 @@ namespace GalleVik
             // point of line (rightleg)
             // here 0.06 is distance to left of center for width  - will vary between kicks form 0.05 to 0.15
             // this is your left once you turn when the body is facing the goal.
-            double endXSL = localX + 0.06 * Math.Cos(orientation - 1.5707963267948966);
-            double endYSL = localY + 0.06 * Math.Sin(orientation - 1.5707963267948966);
+            double endXSL = localX + 0.06 * Math.Cos(orientation - Math.PI / 2);
+            double endYSL = localY + 0.06 * Math.Sin(orientation - Math.PI / 2);
             // orientation going towards goal to calculate corners of rectangle
             double endXORX = endXSL + .18 * Math.Cos(orientation);
             double endYORY = endYSL + .18 * Math.Sin(orientation);
@@ -2191,8 +2191,8 @@ namespace GalleVik
             // point of line (rightleg)
             // here 0.06 is distance to left of center for width  - will vary between kicks  form 0.05 to 0.15
             // this is your left once you turn when the body is facing the goal.
-            double endXSL = localX + 0.06 * Math.Cos(orientation + 1.5707963267948966);
-            double endYSL = localY + 0.06 * Math.Sin(orientation + 1.5707963267948966);
+            double endXSL = localX + 0.06 * Math.Cos(orientation + Math.PI / 2);
+            double endYSL = localY + 0.06 * Math.Sin(orientation + Math.PI / 2);
             // orientation going towards goal to calculate corners of rectangle
             double endXORX = endXSL + .18 * Math.Cos(orientation);
             double endYORY = endYSL + .18 * Math.Sin(orientation);
@@ -2241,8 +2241,8 @@ namespace GalleVik
             // point of line (rightfoot)
             // here 0.16 is distance to left of center for width
             // this is your left once you turn when the body is facing the goal.
-            double endXSL = localX + 0.16 * Math.Cos(orientation - 1.5707963267948966);
-            double endYSL = localY + 0.16 * Math.Sin(orientation - 1.5707963267948966);
+            double endXSL = localX + 0.16 * Math.Cos(orientation - Math.PI / 2);
+            double endYSL = localY + 0.16 * Math.Sin(orientation - Math.PI / 2);
             // orientation going towards goal to calculate corners of rectangle
             double endXORX = endXSL + .1 * Math.Cos(orientation);
             double endYORY = endYSL + .1 * Math.Cos(orientation);
@@ -2292,8 +2292,8 @@ namespace GalleVik
             // point of line (rightfoot)
             // here 0.16 is distance to left of center for width
             // this is your left once you turn when the body is facing the goal.
-            double endXSL = localX + 0.16 * Math.Cos(orientation + 1.5707963267948966);
-            double endYSL = localY + 0.16 * Math.Sin(orientation + 1.5707963267948966);
+            double endXSL = localX + 0.16 * Math.Cos(orientation + Math.PI / 2);
+            double endYSL = localY + 0.16 * Math.Sin(orientation + Math.PI / 2);
             // orientation going towards goal to calculate corners of rectangle
             double endXORX = endXSL + .1 * Math.Cos(orientation);
             double endYORY = endYSL + .1 * Math.Cos(orientation);
@@ -2627,11 +2627,11 @@ namespace GalleVik
 
             double length = 0.3;
             // has to be safe length cause orientation can change...
-            double startXsl = startRect1X + length * Math.Cos(localizer.Orientation2 - 1.5707963267948966);
-            double startYsl = startRect1Y + length * Math.Sin(localizer.Orientation2 - 1.5707963267948966);
+            double startXsl = startRect1X + length * Math.Cos(localizer.Orientation2 - Math.PI / 2);
+            double startYsl = startRect1Y + length * Math.Sin(localizer.Orientation2 - Math.PI / 2);
 
-            double startXsr = startRect1X + length * Math.Cos(localizer.Orientation2 + 1.5707963267948966);
-            double startYsr = startRect1Y + length * Math.Sin(localizer.Orientation2 + 1.5707963267948966);
+            double startXsr = startRect1X + length * Math.Cos(localizer.Orientation2 + Math.PI / 2);
+            double startYsr = startRect1Y + length * Math.Sin(localizer.Orientation2 + Math.PI / 2);
 
             double endXsl = startXsl + 1.5 * Math.Cos(localizer.Orientation2 + Math.PI);
             double endYsl = startYsl + 1.5 * Math.Sin(localizer.Orientation2 + Math.PI);
@@ -2671,11 +2671,11 @@ namespace GalleVik
 
             double length = 0.18;
             // has to be safe length cause orientation can change...
-            double startXsl = startRect1X + length * Math.Cos(localizer.Orientation2 - 1.5707963267948966);
-            double startYsl = startRect1Y + length * Math.Sin(localizer.Orientation2 - 1.5707963267948966);
+            double startXsl = startRect1X + length * Math.Cos(localizer.Orientation2 - Math.PI / 2);
+            double startYsl = startRect1Y + length * Math.Sin(localizer.Orientation2 - Math.PI / 2);
 
-            double startXsr = startRect1X + length * Math.Cos(localizer.Orientation2 + 1.5707963267948966);
-            double startYsr = startRect1Y + length * Math.Sin(localizer.Orientation2 + 1.5707963267948966);
+            double startXsr = startRect1X + length * Math.Cos(localizer.Orientation2 + Math.PI / 2);
+            double startYsr = startRect1Y + length * Math.Sin(localizer.Orientation2 + Math.PI / 2);
 
             double endXsl = startXsl + 2 * Math.Cos(localizer.Orientation2 + Math.PI);
             double endYsl = startYsl + 2 * Math.Sin(localizer.Orientation2 + Math.PI);
