@@ -7,11 +7,11 @@ using Xunit;
 
 namespace GalleVik.Tests
 {
-    /// <summary>One test per job of the plan, each a short match against the server stand-in.</summary>
+    /// <summary>One test per job of the agent, each a short match against the server stand-in.</summary>
     [Collection("match")]
     public class JobTests
     {
-        // Job 1 (Team.Main connects to port 3100): squad 1 joins and takes the goalie's spot, 11 a field spot.
+        // Joining (Team.Main connects to port 3100): squad 1 joins and takes the goalie's spot, 11 a field spot.
         [Fact]
         public void Join_TeamMainPlaysTheSquadNumberGiven()
         {
@@ -23,7 +23,7 @@ namespace GalleVik.Tests
             Assert.Equal(new[] { -3.75, 0, 0 }, Match.Beam(lines, 11).Skip(1));
         }
 
-        // Job 1, squad-number parsing: anything but 1-11 is reported and never connects.
+        // Joining, squad-number parsing: anything but 1-11 is reported and never connects.
         [Theory]
         [InlineData("0")]
         [InlineData("12")]
@@ -52,7 +52,7 @@ namespace GalleVik.Tests
             }
         }
 
-        // Job 2: hold the posture for 50 cycles, then one beam to the formation spot of the number.
+        // Kick-off set-up: hold the posture for 50 cycles, then one beam to the formation spot of the number.
         [Fact]
         public void KickOffSetUp_BeamsOnceToTheFormationSpot()
         {
@@ -62,7 +62,7 @@ namespace GalleVik.Tests
             Assert.Equal(new[] { 50, -0.18, 0.025, -20 }, Match.Beam(lines, 9));
         }
 
-        // Job 3: the pose the agent says, read back with Message, is where the server put it.
+        // Localization: the pose the agent says, read back with Message, is where the server put it.
         [Fact]
         public void Localization_SaysThePoseItWasBeamedTo()
         {
@@ -80,7 +80,7 @@ namespace GalleVik.Tests
             }
         }
 
-        // Job 4: a teammate's say lands in the listener's teammate table (seeded with (-8.8, -0.7) for 2).
+        // Team talk: a teammate's say lands in the listener's teammate table (seeded with (-8.8, -0.7) for 2).
         [Fact]
         public void TeamTalk_HeardSayUpdatesTheTeammateTable()
         {
@@ -91,7 +91,7 @@ namespace GalleVik.Tests
             Assert.InRange(listener.teammates[2].pos.Y, -0.85, -0.55);
         }
 
-        // Job 5: a field player sees the ball just ahead of it where it is, and goes for it.
+        // Attack: a field player sees the ball just ahead of it where it is, and goes for it.
         [Fact]
         public void Attack_FieldPlayerGoesForTheBallAhead()
         {
@@ -103,7 +103,7 @@ namespace GalleVik.Tests
             Assert.Matches("Walk|Turn|Kick|Pass", player.currentAction.ToString());
         }
 
-        // Job 5, play starting with no set-up phase (kick-off at once) and the ball behind: the
+        // Attack, play starting with no set-up phase (kick-off at once) and the ball behind: the
         // player assumes it at the centre until seen, and goes.
         [Fact]
         public void Attack_PlayerThatMissedTheSetUpStillGoes()
@@ -114,7 +114,7 @@ namespace GalleVik.Tests
             Assert.Equal(PlayerAction.WalkTo, player.currentAction);
         }
 
-        // Job 6: the goalie moves, blocks or dives when the ball rolls at its goal.
+        // Goalkeeping: the goalie moves, blocks or dives when the ball rolls at its goal.
         [Fact]
         public void Goalkeeping_GoalieActsOnABallRollingAtTheGoal()
         {
@@ -124,7 +124,7 @@ namespace GalleVik.Tests
             Assert.Matches("Walk|Turn|Dive|Split", goalie.currentAction.ToString());
         }
 
-        // Job 7: a fall read from the accelerometer starts the matching get-up.
+        // Fall and get-up: a fall read from the accelerometer starts the matching get-up.
         [Theory]
         [InlineData("back", PlayerAction.GetupFromBack)]
         [InlineData("belly", PlayerAction.GetupFromBelly)]
