@@ -17,40 +17,39 @@ namespace GalleVik
         /// </summary>
         public void initGetupAgentPosture()
        {
-           // Despite the names, neckGain drives the arm hinges and headGain drives the leg hinges;
-           // neither touches HJ1 or HJ2.
-           double   neckGain=5;
-           double headGain=5;
+           // Neither gain touches HJ1 or HJ2.
+           double   armGain=5;
+           double legGain=5;
 
-           HingeControlFunctions.MoveToWithGain(Body.LAJ1, Angle.FromDegrees(-96), neckGain);
-           HingeControlFunctions.MoveToWithGain(Body.RAJ1, Angle.FromDegrees(-96), neckGain);
-           HingeControlFunctions.MoveToWithGain(Body.LAJ2,  Angle.FromDegrees(0), neckGain);
-           HingeControlFunctions.MoveToWithGain(Body.RAJ2, Angle.FromDegrees(0), neckGain);
-
+           HingeControlFunctions.MoveToWithGain(Body.LAJ1, Angle.FromDegrees(-96), armGain);
+           HingeControlFunctions.MoveToWithGain(Body.RAJ1, Angle.FromDegrees(-96), armGain);
+           HingeControlFunctions.MoveToWithGain(Body.LAJ2,  Angle.FromDegrees(0), armGain);
+           HingeControlFunctions.MoveToWithGain(Body.RAJ2, Angle.FromDegrees(0), armGain);
 
 
-           HingeControlFunctions.MoveToWithGain(Body.LAJ3, Angle.FromDegrees(0), neckGain);
-           HingeControlFunctions.MoveToWithGain(Body.RAJ3, Angle.FromDegrees(0), neckGain);
+
+           HingeControlFunctions.MoveToWithGain(Body.LAJ3, Angle.FromDegrees(0), armGain);
+           HingeControlFunctions.MoveToWithGain(Body.RAJ3, Angle.FromDegrees(0), armGain);
 
 
-           HingeControlFunctions.MoveToWithGain(Body.RAJ4, Angle.FromDegrees(0), neckGain);
-           HingeControlFunctions.MoveToWithGain(Body.LAJ4, Angle.FromDegrees(0), neckGain);
+           HingeControlFunctions.MoveToWithGain(Body.RAJ4, Angle.FromDegrees(0), armGain);
+           HingeControlFunctions.MoveToWithGain(Body.LAJ4, Angle.FromDegrees(0), armGain);
 
 
-           HingeControlFunctions.MoveToWithGain(Body.LLJ1, Angle.FromRadians(0), headGain);
-           HingeControlFunctions.MoveToWithGain(Body.RLJ1, Angle.FromRadians(0), headGain);
+           HingeControlFunctions.MoveToWithGain(Body.LLJ1, Angle.FromRadians(0), legGain);
+           HingeControlFunctions.MoveToWithGain(Body.RLJ1, Angle.FromRadians(0), legGain);
 
 
-           HingeControlFunctions.MoveToWithGain(Body.LLJ2, Angle.FromDegrees(0), headGain);
-           HingeControlFunctions.MoveToWithGain(Body.RLJ2, Angle.FromDegrees(0), headGain);
-           HingeControlFunctions.MoveToWithGain(Body.RLJ3, Angle.FromDegrees(0), headGain);
-           HingeControlFunctions.MoveToWithGain(Body.LLJ3, Angle.FromDegrees(0), headGain);
-           HingeControlFunctions.MoveToWithGain(Body.LLJ4, Angle.FromDegrees(0), headGain);
-           HingeControlFunctions.MoveToWithGain(Body.RLJ4, Angle.FromDegrees(0), headGain);
-           HingeControlFunctions.MoveToWithGain(Body.LLJ5, Angle.FromDegrees(0), headGain);
-           HingeControlFunctions.MoveToWithGain(Body.RLJ5, Angle.FromDegrees(0), headGain);
-           HingeControlFunctions.MoveToWithGain(Body.LLJ6, Angle.FromDegrees(0), headGain);
-           HingeControlFunctions.MoveToWithGain(Body.RLJ6, Angle.FromDegrees(0), headGain);
+           HingeControlFunctions.MoveToWithGain(Body.LLJ2, Angle.FromDegrees(0), legGain);
+           HingeControlFunctions.MoveToWithGain(Body.RLJ2, Angle.FromDegrees(0), legGain);
+           HingeControlFunctions.MoveToWithGain(Body.RLJ3, Angle.FromDegrees(0), legGain);
+           HingeControlFunctions.MoveToWithGain(Body.LLJ3, Angle.FromDegrees(0), legGain);
+           HingeControlFunctions.MoveToWithGain(Body.LLJ4, Angle.FromDegrees(0), legGain);
+           HingeControlFunctions.MoveToWithGain(Body.RLJ4, Angle.FromDegrees(0), legGain);
+           HingeControlFunctions.MoveToWithGain(Body.LLJ5, Angle.FromDegrees(0), legGain);
+           HingeControlFunctions.MoveToWithGain(Body.RLJ5, Angle.FromDegrees(0), legGain);
+           HingeControlFunctions.MoveToWithGain(Body.LLJ6, Angle.FromDegrees(0), legGain);
+           HingeControlFunctions.MoveToWithGain(Body.RLJ6, Angle.FromDegrees(0), legGain);
 
        }
         #endregion
