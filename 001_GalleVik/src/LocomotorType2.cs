@@ -516,9 +516,8 @@ namespace GalleVik
         {
             // Gain for almost every fixed pose below, arms included.
             int LWR_GAIN_FOLD = 5;
-            // Despite the name, this is used as a gain (20), giving the high-speed joints in the
-            // final fold.
-            int FOLD_TIME = 20;
+            // Gain (20) for the high-speed joints in the final fold.
+            int FOLD_GAIN = 20;
             // Lower gain (2) for LLJ4 and LLJ5 in the second fixed pose, so those joints open
             // slowly.
             int WINGS_WIDE_GAIN = 2;
@@ -768,15 +767,15 @@ namespace GalleVik
                 HingeControlFunctions.MoveToWithGain(Body.RAJ4, Angle.FromDegrees(0), LWR_GAIN_FOLD);
                 HingeControlFunctions.MoveToWithGain(Body.LLJ1, Angle.FromDegrees(10), LWR_GAIN_FOLD);
                 HingeControlFunctions.MoveToWithGain(Body.LLJ2, Angle.FromDegrees(-10), LWR_GAIN_FOLD);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ3, Angle.FromDegrees(-25), FOLD_TIME);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ3, Angle.FromDegrees(-25), FOLD_GAIN);
                 HingeControlFunctions.MoveToWithGain(Body.LLJ4, Angle.FromDegrees(-75), LWR_GAIN_FOLD);
                 HingeControlFunctions.MoveToWithGain(Body.LLJ5, Angle.FromDegrees(-30), LWR_GAIN_FOLD);
                 HingeControlFunctions.MoveToWithGain(Body.LLJ6, Angle.FromDegrees(10), LWR_GAIN_FOLD);
                 HingeControlFunctions.MoveToWithGain(Body.RLJ1, Angle.FromDegrees(0), LWR_GAIN_FOLD);
                 HingeControlFunctions.MoveToWithGain(Body.RLJ2, Angle.FromDegrees(-10), LWR_GAIN_FOLD);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ3, Angle.FromDegrees(100), FOLD_TIME);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ4, Angle.FromDegrees(0), FOLD_TIME);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ5, Angle.FromDegrees(45), FOLD_TIME);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ3, Angle.FromDegrees(100), FOLD_GAIN);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ4, Angle.FromDegrees(0), FOLD_GAIN);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ5, Angle.FromDegrees(45), FOLD_GAIN);
                 HingeControlFunctions.MoveToWithGain(Body.RLJ6, Angle.FromDegrees(5), LWR_GAIN_FOLD);
             }
             // Uses 30 + 5 + 50, while the two tests above use 40 + 5, so this threshold sums to
@@ -800,7 +799,7 @@ namespace GalleVik
         public override ActionStatus LongestKickLeft(int counter)
         {
             int LWR_GAIN_FOLD = 5;
-            int FOLD_TIME = 20;
+            int FOLD_GAIN = 20;
             int WINGS_WIDE_GAIN = 2;
             int RETURN_TIME = 30;
             int t = counter;
@@ -1035,15 +1034,15 @@ namespace GalleVik
                 HingeControlFunctions.MoveToWithGain(Body.RAJ4, Angle.FromDegrees(0), LWR_GAIN_FOLD);
                 HingeControlFunctions.MoveToWithGain(Body.RLJ1, Angle.FromDegrees(10), LWR_GAIN_FOLD);
                 HingeControlFunctions.MoveToWithGain(Body.RLJ2, Angle.FromDegrees(10), LWR_GAIN_FOLD);
-                HingeControlFunctions.MoveToWithGain(Body.RLJ3, Angle.FromDegrees(-25), FOLD_TIME);
+                HingeControlFunctions.MoveToWithGain(Body.RLJ3, Angle.FromDegrees(-25), FOLD_GAIN);
                 HingeControlFunctions.MoveToWithGain(Body.RLJ4, Angle.FromDegrees(-75), LWR_GAIN_FOLD);
                 HingeControlFunctions.MoveToWithGain(Body.RLJ5, Angle.FromDegrees(-30), LWR_GAIN_FOLD);
                 HingeControlFunctions.MoveToWithGain(Body.RLJ6, Angle.FromDegrees(-10), LWR_GAIN_FOLD);
                 HingeControlFunctions.MoveToWithGain(Body.LLJ1, Angle.FromDegrees(0), LWR_GAIN_FOLD);
                 HingeControlFunctions.MoveToWithGain(Body.LLJ2, Angle.FromDegrees(10), LWR_GAIN_FOLD);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ3, Angle.FromDegrees(100), FOLD_TIME);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ4, Angle.FromDegrees(0), FOLD_TIME);
-                HingeControlFunctions.MoveToWithGain(Body.LLJ5, Angle.FromDegrees(45), FOLD_TIME);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ3, Angle.FromDegrees(100), FOLD_GAIN);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ4, Angle.FromDegrees(0), FOLD_GAIN);
+                HingeControlFunctions.MoveToWithGain(Body.LLJ5, Angle.FromDegrees(45), FOLD_GAIN);
                 HingeControlFunctions.MoveToWithGain(Body.LLJ6, Angle.FromDegrees(-5), LWR_GAIN_FOLD);
             }
             // Threshold 180, reached only if called again after Completed.
