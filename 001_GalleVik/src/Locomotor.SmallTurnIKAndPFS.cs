@@ -466,9 +466,8 @@ namespace GalleVik
 
             targets[11] = -small_adj + 0.03 * Math.Sin((2.0 * Math.PI * t / step_duration) + Math.PI / 2 - 0.3);// right hip roll
             targets[5] = small_adj + 0.03 * Math.Sin((2.0 * Math.PI * t / step_duration) - Math.PI / 2 - 0.3); // left hip roll
-            // sqrdist is a plain Euclidean distance in metres despite its name. It is read only in
-            // the fallback branch.
-            double sqrdist = Utility.getEuclideanDistance(localizer.Position, player.ballpos.Value);
+            // Distance to the ball in metres, read only in the fallback branch.
+            double ballDist = Utility.getEuclideanDistance(localizer.Position, player.ballpos.Value);
             // When the main attacker can see the ball, the roll terms are steered by ball bearing;
             // otherwise they are steered by heading error against desiredOrient.
             if (player.ballPolar != null && player.formation.mainAttacker == player.playerNo)
@@ -510,7 +509,7 @@ namespace GalleVik
             {
                 // The heading test accepts differences under 8 degrees, or over 352 degrees, so
                 // errors across the 0/2pi wrap also count as aligned.
-                if (player.formation.mainAttacker == player.playerNo && sqrdist < 0.4 && (Math.Abs(localizer.Orientation2 - desiredOrient) < (8 * Math.PI / 180) || Math.Abs(localizer.Orientation2 - desiredOrient) > (2 * Math.PI - 8 * Math.PI / 180)))
+                if (player.formation.mainAttacker == player.playerNo && ballDist < 0.4 && (Math.Abs(localizer.Orientation2 - desiredOrient) < (8 * Math.PI / 180) || Math.Abs(localizer.Orientation2 - desiredOrient) > (2 * Math.PI - 8 * Math.PI / 180)))
                 {
                     targets[7] = 0 * small_adj;
                     targets[1] = -0 * small_adj;
