@@ -65,49 +65,47 @@ namespace GalleVik
                 // Now depending on your role, you can do variations to how you move around.
                 // Defender should be between the goal post and the ball. Since symmetry of the field we can always assume
                 // goalpost is at left n XMIN
-                double final_X;
                 double final_Y;
+                double final_X;
                 // Teammate index 1 is checked against a small square in front of our goal to
                 // decide whether this side defender should hold a point further out.
                 PlayerSeen A = player.teammates[1];
                 goalposition = new Vector3(-7, 0, 0);
-                final_X = 0;
                 final_Y = 0;
+                final_X = 0;
                 if (player.Role == PlayerRole.RightDefense)
                 {
                     goalposition = new Vector3(WorldModel.ownDX, -0.7, 0);
-                    final_X = -0.9;
+                    final_Y = -0.9;
                     // ballpos.Value is read here before any null check, so a missing ball throws
                     // and ends the step in the catch block.
                     if (ballpos.Value.Y > 0 && worldModel.object_insquare(A.pos, new Vector3(-10.8, -1.5, 0), new Vector3(-10.8, 0, 0), new Vector3(-9.7, 0, 0), new Vector3(-9.7, -1.5, 0)))
                     {
-                        // Despite the names, final_Y holds the X coordinate and final_X the Y
-                        // coordinate; they are passed as new Vector3(final_Y, final_X, 0) below.
-                        final_Y = WorldModel.fieldXmin + 1.2;
+                        final_X = WorldModel.fieldXmin + 1.2;
                     }
                     else
                     {
-                        final_Y = WorldModel.fieldXmin ;
+                        final_X = WorldModel.fieldXmin ;
                     }
                 }
                 else if (player.Role == PlayerRole.LeftDefense)
                 {
                     goalposition = new Vector3(WorldModel.fieldXmin + 1.3, 0.7, 0);
-                    final_X = 0.9;
+                    final_Y = 0.9;
                     if (ballpos.Value.Y < 0 && worldModel.object_insquare(A.pos, new Vector3(-10.8, 0, 0), new Vector3(-10.8, 1.5, 0), new Vector3(-9.7, 1.5, 0), new Vector3(-9.7, 0, 0)))
                     {
-                        final_Y = WorldModel.fieldXmin + 1.2;
+                        final_X = WorldModel.fieldXmin + 1.2;
                     }
                     else
                     {
-                        final_Y = WorldModel.fieldXmin ;
+                        final_X = WorldModel.fieldXmin ;
                     }
                 }
                 else if (player.Role == PlayerRole.CenterDefense)
                 {
                     goalposition = new Vector3(WorldModel.ownDX + 1.7, 0, 0);
-                    final_X = 0;
                     final_Y = 0;
+                    final_X = 0;
                 }
 
                 // Distance from this player's home point and from the ball; both feed the
@@ -166,7 +164,7 @@ namespace GalleVik
                     // Stepping forward is only allowed for a side defender given the advanced
                     // point, while it is still deep (X below fieldXmin + 0.8) and central (|Y|
                     // below 1.3).
-                    if (final_Y == WorldModel.fieldXmin + 1.2)
+                    if (final_X == WorldModel.fieldXmin + 1.2)
                     {
                         if (localizer.Position.X < WorldModel.fieldXmin + 0.8)
                         {
@@ -354,7 +352,7 @@ namespace GalleVik
                                     {
                                         // Side defenders block from their fixed role point instead
                                         // of a point computed from the ball.
-                                        BlockPathBehaviorArgs args1 = new BlockPathBehaviorArgs(new Vector3(final_Y, final_X, 0));
+                                        BlockPathBehaviorArgs args1 = new BlockPathBehaviorArgs(new Vector3(final_X, final_Y, 0));
                                         player.ExecuteBehavior(args1);
                                     }
                                 }
@@ -393,7 +391,7 @@ namespace GalleVik
                                     {
                                         if(player.Role == PlayerRole.RightDefense || player.Role == PlayerRole.LeftDefense)
                                         {
-                                            Vector3 final_go = new Vector3(final_Y, final_X, 0);
+                                            Vector3 final_go = new Vector3(final_X, final_Y, 0);
                                             ApproachPointBehaviorArgs args2 = new ApproachPointBehaviorArgs(final_go);
                                             player.ExecuteBehavior(args2);
                                             return;
