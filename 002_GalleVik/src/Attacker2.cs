@@ -1385,14 +1385,12 @@ namespace GalleVik
                 {
                     if (teammates[i].lastSeen != -1)
                     {
-                        // Despite the names, x1 is the line's Y at the teammate's X and x2 is the
-                        // teammate's Y.
-                        double x1 = slope * teammates[i].pos.X + C, x2 = teammates[i].pos.Y;
+                        double lineY = slope * teammates[i].pos.X + C, teammateY = teammates[i].pos.Y;
 
                         //if difference is less than 1 it means the two points in question relative to the two positions
                         //and the orientation of the agent
                         //is either facing obstacle or not, if not and obsacle is behind then avoidance is not required.
-                        if (Utility.getEuclideanDistance(p1, teammates[i].pos) < 2 && Math.Abs(x1 - x2) < 1)
+                        if (Utility.getEuclideanDistance(p1, teammates[i].pos) < 2 && Math.Abs(lineY - teammateY) < 1)
                         {
                             if ((teammates[i].pos.X < p1.X && teammates[i].pos.X > p2.X) || (teammates[i].pos.X > p1.X && teammates[i].pos.X < p2.X))
                             {
