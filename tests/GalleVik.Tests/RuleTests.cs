@@ -53,6 +53,14 @@ namespace GalleVik.Tests
             { "F1L", new[] { -15.0, 10 } }, { "F2L", new[] { -15.0, -10 } }, { "F1R", new[] { 15.0, 10 } }, { "F2R", new[] { 15.0, -10 } },
         };
 
+        /// <summary>How the point (px, py) is seen from (x, y) with the camera turned to turn degrees.</summary>
+        private static string Pol(double px, double py, double x, double y, double turn)
+        {
+            double dx = px - x, dy = py - y;
+            double seen = Math.IEEERemainder(Math.Atan2(dy, dx) * 180 / Math.PI - turn, 360);
+            return FormattableString.Invariant($"(pol {Math.Sqrt(dx * dx + dy * dy)} {seen} 0)");
+        }
+
         // Localization: each of the 14 landmark pairs alone gives back the pose it was seen from
         // (x -4, y 3, heading 40 degrees, head turned 15 degrees).
         [Theory]
@@ -66,9 +74,7 @@ namespace GalleVik.Tests
             string see = "(See";
             foreach (string name in new[] { first, second })
             {
-                double dx = Landmarks[name][0] - x, dy = Landmarks[name][1] - y;
-                double seen = Math.IEEERemainder(Math.Atan2(dy, dx) * 180 / Math.PI - heading - pan, 360);
-                see += FormattableString.Invariant($" ({name} (pol {Math.Sqrt(dx * dx + dy * dy)} {seen} 0))");
+                see += " (" + name + " " + Pol(Landmarks[name][0], Landmarks[name][1], x, y, heading + pan) + ")";
             }
             PerceptorState state = PerceptorState.Parse(see + ")", new NaoBody(0), "GalleVik", null);
             Localizer localizer = new Localizer();
@@ -90,9 +96,8 @@ namespace GalleVik.Tests
         public void LocalizerSolvesOnePostWithTheGoalLine(FieldSide side, double wantX, double wantY, double wantHeading)
         {
             double x = 10, y = 2, heading = 20;
-            Func<double, double, string> pol = (px, py) => FormattableString.Invariant(
-                $"(pol {Math.Sqrt((px - x) * (px - x) + (py - y) * (py - y))} {Math.Atan2(py - y, px - x) * 180 / Math.PI - heading} 0)");
-            string see = "(See (G2R " + pol(15, -1.05) + ") (L " + pol(15, -10) + " " + pol(15, 10) + "))";
+            string see = "(See (G2R " + Pol(15, -1.05, x, y, heading) + ") (L " + Pol(15, -10, x, y, heading) + " "
+                + Pol(15, 10, x, y, heading) + "))";
             PerceptorState state = PerceptorState.Parse(see, new NaoBody(0), "GalleVik", null);
             Localizer localizer = new Localizer();
             for (int i = 0; i < 30; i++)
