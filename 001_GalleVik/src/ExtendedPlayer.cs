@@ -1315,13 +1315,14 @@ namespace GalleVik
             if (localizer.Orientation2 < 0.4 || localizer.Orientation2 > (2 * Math.PI - 0.4))
             {
                 // For a ball wide of the posts (|Y| > 1.2) the goalie holds at Y = ±0.7 once
-                // within 0.2 m. Otherwise it steps along X toward the ball's Y.
+                // within 0.2 m. Otherwise it steps sideways toward it: from farther out straight
+                // to ±0.7, from the centre toward the ball's Y, passing ±0.7 on the way.
                 if (ballpos.Value.Y > 1.2)
                 {
                     if (Math.Abs(0.7 - localizer.Position.Y) <= 0.2)
                         ExecuteAction(PlayerAction.IK, ballpos, null, false, localizer.Position.X.ToString(), localizer.Position.Y.ToString(), "9", "true");
                     else if (localizer.Position.Y > 0.7)
-                        ExecuteAction(PlayerAction.IK, ballpos, null, false, localizer.Position.X.ToString(), ballpos.Value.Y.ToString(), "9", "false");
+                        ExecuteAction(PlayerAction.IK, ballpos, null, false, localizer.Position.X.ToString(), (0.7).ToString(), "9", "false");
                     else if (localizer.Position.Y < 0.7)
                         ExecuteAction(PlayerAction.IK, ballpos, null, false, localizer.Position.X.ToString(), ballpos.Value.Y.ToString(), "9", "false");
                 }
@@ -1332,7 +1333,7 @@ namespace GalleVik
                     else if (localizer.Position.Y > -0.7)
                         ExecuteAction(PlayerAction.IK, ballpos, null, false, localizer.Position.X.ToString(), ballpos.Value.Y.ToString(), "9", "false");
                     else if (localizer.Position.Y < -0.7)
-                        ExecuteAction(PlayerAction.IK, ballpos, null, false, localizer.Position.X.ToString(), ballpos.Value.Y.ToString(), "9", "false");
+                        ExecuteAction(PlayerAction.IK, ballpos, null, false, localizer.Position.X.ToString(), (-0.7).ToString(), "9", "false");
                 }
                 else if (Math.Abs(ballpos.Value.Y) < 1.2 && ballpos.Value.X < WorldModel.ownDX + 0.5)
                 {

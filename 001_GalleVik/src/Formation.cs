@@ -27,10 +27,11 @@ namespace GalleVik
 
         /// <summary>
         /// Each row is one individual: columns 0..9 hold player numbers, one per formation point,
-        /// and column 10 holds its fitness (largest distance from a player to his point, lower is
-        /// better). Rows 0..14 are parents, rows 15..24 are the children of one generation.
+        /// column 10 holds its fitness (largest distance from a player to his point, lower is
+        /// better) and column 27 its rank (AssignRanks). Rows 0..14 are parents, rows 15..24 are
+        /// the children of one generation.
         /// </summary>
-        public static double[,] Pop = new double[25, 11];
+        public static double[,] Pop = new double[25, 28];
         /// <summary>
         /// Cumulative selection probabilities for the 15 ranked parents, filled by AssignProp;
         /// entry 14 is 1.0.
@@ -655,7 +656,7 @@ namespace GalleVik
                 truncate();
 
             }
-            // Copies all 11 columns, so the result carries the fitness too.
+            // Copies columns 0..10, so the result carries the fitness too.
             for (int i = 0; i < 11; i++)
             {
                 Formation[i] = Pop[0,i];
@@ -817,7 +818,7 @@ namespace GalleVik
 
         }
         /// <summary>
-        /// Selection sort of rows 0..14 by column 10, ascending; all 11 columns move together.
+        /// Selection sort of rows 0..14 by column 10, ascending; columns 0..10 move together.
         /// </summary>
         public void ParentAscendingOrder()
         {
@@ -847,7 +848,7 @@ namespace GalleVik
             }
         }
         /// <summary>
-        /// Writes to column 27, which is outside the 11-column Pop.
+        /// Writes the ranks 15 down to 1 of rows 0..14 to column 27.
         /// </summary>
         public static void AssignRanks()
         {

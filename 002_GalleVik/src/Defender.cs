@@ -1043,10 +1043,7 @@ namespace GalleVik
                                 }
                             }
 
-                            // Every cycle that reaches this point issues a back walk toward
-                            // (-10,0) first. Any ExecuteAction chosen below is issued after it in
-                            // the same cycle.
-                            ExecuteAction(PlayerAction.BackWalk, new Vector3(-10, 0, 0), null, false, "6", "0.32", "false");
+                            //ExecuteAction(PlayerAction.BackWalk, new Vector3(-10, 0, 0), null, false, "6", "0.32", "false");
 
                             int walkOption=0;
                             // Ball is close but not in the area in front of me

@@ -25,7 +25,7 @@ namespace GalleVik
         public double oldFormationNewCost;
         public int formationRetained;
 
-        static public double[,] Pop = new double[25, 11];
+        static public double[,] Pop = new double[25, 28];
         static public double[] Proportion = new double[15];
         static public Random random1 = new Random(100);
 
